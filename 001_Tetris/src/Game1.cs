@@ -1,0 +1,645 @@
+using System;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
+using Microsoft.Xna.Framework.Content;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Graphics;
+using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
+
+namespace Tetris
+{
+    /// <summary>
+    /// Main game loop for the board, the animated menu and the music. The board is a 12x20 grid
+    /// stored column by column in 241-entry arrays, using entries 1 to 240, where cell = column *
+    /// 20 + row + 1. Moving one column is therefore ±20 and moving one row down is +1.
+    /// </summary>
+    public class Game1 : Microsoft.Xna.Framework.Game
+    {
+        GraphicsDeviceManager graphics;
+        SpriteBatch spriteBatch;
+        LineChecker line;
+        block2 b;
+        block1 c;
+        block3 d;
+        block4 e;
+        block5 f;
+        block6 g;
+        SpriteFont Nastaliq;
+        block7 h;
+        Random blockchooser;
+        private float rot; 
+        float xNavarP=0;
+        int count;
+        bool start;
+        string output;
+        AudioEngine engine;
+        SoundBank soundBank;
+        WaveBank waveBank;
+        int lastone = 1;
+        public int Score;
+        Texture2D NavarL, NavarR, Menu, MenuTab;
+        Vector2 navarLpos = new Vector2(180, 0);
+
+        bool Dingbool, Dingbool2, Creditshow;
+        /// <summary>
+        /// Next-piece preview is a 4x4 grid using entries 1 to 16, laid out column by column the
+        /// same way as the board: cell = column * 4 + row + 1.
+        /// </summary>
+        int[] nextblockdata = new int[17];
+        float menuVolume = 1.0f;
+        MouseState ms;
+        Texture2D SpriteTexture;
+        Texture2D NextBlockTexture;
+        Texture2D BG, NextB, NextB2, NavarP, BackCircle,cr, Credit;
+        int timer;
+        /// <summary>
+        /// Alpha per board cell as drawn: 0 is invisible and 255 is opaque. It is rebuilt every
+        /// frame from the frozen cells plus the falling piece.
+        /// </summary>
+        int[] counter = new int[241];                              //  مشخص میکند که هر خانه از تختهء بانی تتریس رنگی شده با خیر
+        /// <summary>
+        /// Cells that are occupied by landed pieces are 255 and empty cells are 0. This same array
+        /// instance is handed to the line checker and to every piece, so an in-place write through
+        /// any of them is seen by all.
+        /// </summary>
+        int[] FreezedBlocks = new int[241];                      //    مشخص میکند کدام خانه از تختهء بانی تتریس مسدود شده یا خیر
+
+        int[] BlocksColorR = new int[241];
+        bool RunningMenu = true;
+        bool NewOrContinue = true;
+        bool GameStarted = false;
+
+        public Game1()
+            : base()
+        {
+            // The line checker is created here and created again in Initialize. Only the second
+            // instance is added to Components.
+            line = new LineChecker(this);
+            line.Blocks = FreezedBlocks;
+            blockchooser = new Random();
+            graphics = new GraphicsDeviceManager(this);
+            Content.RootDirectory = "Content";
+            graphics.PreferredBackBufferWidth = 1024;
+            graphics.PreferredBackBufferHeight = 768;
+
+            for (int i = 0; i < FreezedBlocks.Length; i++)
+            {
+                FreezedBlocks[i] = 0;
+            }
+            start = true;
+            // The first piece exists so that lastone == 1 has a live object before any game
+            // starts. It is disposed when the first game begins.
+            b = new block2(this);
+            b.FreezeB = FreezedBlocks;
+            // Fall period is 36 - Speed frames, so 35 gives one step per frame.
+            b.Speed = 35;
+            Components.Add(b);
+            graphics.IsFullScreen = true;
+         }
+
+        protected override void Initialize()
+        {
+            SpriteTexture = Content.Load<Texture2D>("textures//block");
+            engine = new AudioEngine(@"Content\Audio\music.xgs");
+            soundBank = new SoundBank(engine, @"Content\Audio\Sound Bank.xsb");
+            waveBank = new WaveBank(engine, @"Content\Audio\Wave Bank.xwb");
+            line = new LineChecker(this);
+            line.Blocks = FreezedBlocks;
+            Components.Add(line);
+            // Random.Next(1, 8) returns 1 to 7, one value per piece type. This is the queued next
+            // piece and the one shown in the preview.
+            count = blockchooser.Next(1, 8);
+            base.Initialize();
+        }
+
+        protected override void LoadContent()
+        {
+            graphics.PreferredBackBufferWidth = 1024;
+            graphics.PreferredBackBufferHeight = 768;
+            NextBlockTexture = Content.Load<Texture2D>("textures//nextBT");
+            spriteBatch = new SpriteBatch(GraphicsDevice);
+            SpriteTexture = Content.Load<Texture2D>("textures//block");
+            BG = Content.Load<Texture2D>("textures//BG");
+            NextB = Content.Load<Texture2D>("textures//nextB");
+            NextB2 = Content.Load<Texture2D>("textures//nextB2");
+            NavarL = Content.Load<Texture2D>("textures//navarL");
+            NavarR = Content.Load<Texture2D>("textures//navarR");
+            NavarP = Content.Load<Texture2D>("textures//navarP");
+            Menu = Content.Load<Texture2D>("textures//MenuCon");
+            BackCircle = Content.Load<Texture2D>("textures//Back");
+            MenuTab = Content.Load<Texture2D>("textures//MenuTab");
+            Nastaliq = Content.Load<SpriteFont>(@"textures//Nastaliq");
+            cr = Content.Load<Texture2D>("textures//cr");
+            Credit = Content.Load<Texture2D>("textures/Credites");
+            
+            
+        }
+
+        protected override void UnloadContent()
+        {
+        }
+
+        protected override void Update(GameTime gameTime)
+        {
+            // The top cell of each column is i * 20 + 1. A frozen cell there means the stack has
+            // reached the top, so play stops and the menu reopens with Continue disabled.
+            for (int i = 0; i < 12; i++)
+            {
+                if (FreezedBlocks[i * 20 + 1] == 255)
+                {
+                    RunningMenu = true;
+                    NewOrContinue = true;
+                }
+            }
+            ms = Mouse.GetState();
+            // Restarts the music cue whenever nothing is playing, including after Escape stops the
+            // Default category.
+            if (!soundBank.IsInUse)
+            {
+                soundBank.PlayCue("music");
+            }
+            if (RunningMenu)
+            {
+                // The menu buttons are 244 x 80 boxes at x 370 to 614, stacked from y 190:
+                // Continue, New game, Credits, Exit. They must match the MenuTab positions in
+                // Draw. Credits only show while the button is held down.
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 350 && ms.Y < 431)
+                { if (ms.LeftButton == ButtonState.Pressed) { Creditshow = true; } else { Creditshow = false; } }
+                // Continue is ignored while NewOrContinue is set, meaning no game has been started
+                // yet or the last game ended.
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 190 && ms.Y < 271 && !NewOrContinue && ms.LeftButton == ButtonState.Pressed)
+                {
+                    RunningMenu = false;
+                }
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 270 && ms.Y < 351)
+                {
+                    // Dingbool is rearmed only when the cursor leaves the box, so the hover sound
+                    // plays once per entry rather than every frame.
+                    if (Dingbool)
+                    {
+                        soundBank.PlayCue("ding");
+                        Dingbool = false;
+                    }
+                    if (ms.LeftButton == ButtonState.Pressed)
+                    {
+                        line.Score = 0;
+                        NewOrContinue = false;
+                        RunningMenu = false;
+                        // Marking the current piece frozen makes the next Update spawn a fresh
+                        // piece. Clearing FreezedBlocks in place also clears the board the line
+                        // checker and pieces hold, because they all share the same array.
+                        if (lastone == 1) { b.isfreeze = true; FreezedBlocks = b.FreezeB; }
+                        if (lastone == 2) { c.isfreeze = true; FreezedBlocks = c.FreezeB; }
+
+                        if (lastone == 3) { d.isfreeze = true; FreezedBlocks = d.FreezeB; }
+                        if (lastone == 4) { e.isfreeze = true; FreezedBlocks = e.FreezeB; }
+                        if (lastone == 5) { f.isfreeze = true; FreezedBlocks = f.FreezeB; }
+                        if (lastone == 6) { g.isfreeze = true; FreezedBlocks = g.FreezeB; }
+                        if (lastone == 7) { h.isfreeze = true; FreezedBlocks = h.FreezeB; }
+                        for (int i = 0; i < 241; i++)
+                        {
+                            counter[i] = 0;
+                            FreezedBlocks[i] = 0;
+                            BlocksColorR[i] = 0;
+                        }
+                    }
+                }
+                else { Dingbool = true; }
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 430 && ms.Y < 511)
+                {
+                    if (Dingbool2)
+                    {
+                        soundBank.PlayCue("ding");
+                        Dingbool2 = false;
+                    }
+                    if (ms.LeftButton == ButtonState.Pressed)
+                    {
+                        Exit();
+                    }
+                }
+                else { Dingbool2 = true; }
+
+            }
+            // Gameplay runs only when the menu is closed. The first pass of each session wipes the
+            // board once.
+            if ((!RunningMenu) && start)
+            {
+                if (!GameStarted)
+                {
+                    for (int i = 0; i < 241; i++)
+                    {
+                        counter[i] = 0;
+                        FreezedBlocks[i] = 0;
+                        BlocksColorR[i] = 0;
+                    }
+                    GameStarted = true;
+                    // Disposes the piece created in the constructor. Later pieces of this type are
+                    // new objects.
+                    b.Dispose();
+                }
+
+                if (!soundBank.IsInUse)
+                {
+                    soundBank.PlayCue("music");
+                }
+                timer = timer + 1;
+
+                if (Keyboard.GetState().IsKeyDown(Keys.Escape))
+                {
+                    RunningMenu = true;
+                    // Escape returns to the menu and stops every Default-category sound, including
+                    // the music.
+                    AudioCategory defaultCategory = engine.GetCategory("Default");
+                    defaultCategory.Stop(AudioStopOptions.AsAuthored);
+                }
+                for (int i = 0; i < 241; i++)
+                {
+                    BlocksColorR[i] = 0;
+                }
+                int countlayer;
+                // Rebuild the per-frame draw state from the frozen cells. The falling piece is
+                // stamped over it below.
+                for (countlayer = 0; countlayer < 241; countlayer = countlayer + 1)
+                {
+
+                    if (FreezedBlocks[countlayer] == 0)             //  در صورتی که من مقدار نگیرم چیزی داخلی ان در نظر نمی گیرد
+                    {
+                        counter[countlayer] = 0;
+                    }
+                    else
+                    {
+                        BlocksColorR[countlayer] = 255;
+                        counter[countlayer] = 255;
+                    }
+                }
+
+
+                // Spawn only after the current piece has frozen. lastone records which field holds
+                // the current piece.
+                if ((b.isfreeze && (lastone == 1)) ||
+                    ((lastone == 2) && c.isfreeze) ||
+                    ((lastone == 3) && d.isfreeze) ||
+                    ((lastone == 4) && e.isfreeze) ||
+                    ((lastone == 5) && f.isfreeze) ||
+                    ((lastone == 6) && g.isfreeze) ||
+                    ((lastone == 7) && h.isfreeze))
+                {
+                    if (lastone == 1) b.Enabled = false;
+                    if (lastone == 2) c.Enabled = false;
+                    if (lastone == 3) d.Enabled = false;
+                    if (lastone == 4) e.Enabled = false;
+                    if (lastone == 5) f.Enabled = false;
+                    if (lastone == 6) g.Enabled = false;
+                    if (lastone == 7) h.Enabled = false;
+                    // Picks up any rows the line checker has removed before the new piece takes
+                    // the board.
+                    FreezedBlocks = line.Blocks;
+                    // The mapping of count to piece class is not in order: 1 gives block1, 2 gives
+                    // block3 and 3 gives block2. The preview shapes in Draw follow count, not the
+                    // class number.
+                    if (count == 1)
+                    {
+                        c = new block1(this);
+                        c.FreezeB = FreezedBlocks;
+                        // Speed steps up every 10 points, at half the rounded score. For example,
+                        // Score 47 gives (47 - 7) / 2 = 20, a fall period of 36 - 20 = 16 frames.
+                        c.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(c);
+                        lastone = 2;
+                    }
+                    if (count == 3)
+                    {
+                        b = new block2(this);
+                        b.FreezeB = FreezedBlocks;
+                        b.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(b);
+                        lastone = 1;
+                    }
+                    if (count == 2)
+                    {
+                        d = new block3(this);
+                        d.FreezeB = FreezedBlocks;
+                        d.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(d);
+                        lastone = 3;
+                    }
+                    if (count == 4)
+                    {
+                        e = new block4(this);
+                        e.FreezeB = FreezedBlocks;
+                        e.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(e);
+                        lastone = 4;
+                    }
+                    if (count == 5)
+                    {
+                        f = new block5(this);
+                        f.FreezeB = FreezedBlocks;
+                        f.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(f);
+                        lastone = 5;
+                    }
+                    if (count == 6)
+                    {
+                        g = new block6(this);
+                        g.FreezeB = FreezedBlocks;
+                        g.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(g);
+                        lastone = 6;
+                    }
+                    if (count == 7)
+                    {
+                        h = new block7(this);
+                        h.FreezeB = FreezedBlocks;
+                        h.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(h);
+                        lastone = 7;
+                    }
+                    // Draw the following piece now so the preview always shows what spawns next.
+                    count = blockchooser.Next(1, 8);
+                }
+
+                // Stamp the four cells of the falling piece so it is drawn on top of the frozen
+                // cells.
+                if (lastone == 1)
+                {
+                    counter[b.a] = 255;
+                    counter[b.b] = 255;
+                    counter[b.c] = 255;
+                    counter[b.d] = 255;
+                    BlocksColorR[b.a] = 255;
+                    BlocksColorR[b.b] = 255;
+                    BlocksColorR[b.c] = 255;
+                    BlocksColorR[b.d] = 255;
+                }
+
+                if (lastone == 2)
+                {
+                    counter[c.a] = 255;
+                    counter[c.b] = 255;
+                    counter[c.c] = 255;
+                    counter[c.d] = 255;
+                }
+                if (lastone == 3)
+                {
+                    counter[d.a] = 255;
+                    counter[d.b] = 255;
+                    counter[d.c] = 255;
+                    counter[d.d] = 255;
+                }
+                if (lastone == 4)
+                {
+                    counter[e.a] = 255;
+                    counter[e.b] = 255;
+                    counter[e.c] = 255;
+                    counter[e.d] = 255;
+                }
+                if (lastone == 5)
+                {
+                    counter[f.a] = 255;
+                    counter[f.b] = 255;
+                    counter[f.c] = 255;
+                    counter[f.d] = 255;
+                }
+                if (lastone == 6)
+                {
+                    counter[g.a] = 255;
+                    counter[g.b] = 255;
+                    counter[g.c] = 255;
+                    counter[g.d] = 255;
+                }
+                if (lastone == 7)
+                {
+                    counter[h.a] = 255;
+                    counter[h.b] = 255;
+                    counter[h.c] = 255;
+                    counter[h.d] = 255;
+                }
+                // Re-read the shared board after the pieces and the line checker have updated this
+                // frame.
+                FreezedBlocks = line.Blocks;
+            }
+
+            // The side strips are tiled every 75 pixels and the bottom strip every 28, so wrapping
+            // the offset at the tile size scrolls them without a visible jump.
+            if (navarLpos.Y > 75)
+                navarLpos.Y = 0;
+            navarLpos.Y += 0.1f;
+            xNavarP += 0.05f;
+            if (xNavarP > 28)
+                xNavarP = 0;
+            engine.Update();
+            rot += 0.0005f;
+            if (navarLpos.Y > 75)
+                navarLpos.Y = 0;
+            // menuVolume is applied every frame, so changing the field takes effect on the next
+            // Update.
+            engine.GetCategory("Menu").SetVolume(menuVolume);
+            base.Update(gameTime);
+        }
+
+        protected override void Draw(GameTime gameTime)
+        {
+            GraphicsDevice.Clear(Color.Wheat);
+            int block = 0;
+            int nextblock = 0;
+            Rectangle SpriteRec = new Rectangle(850, 750, 300, 300);
+            Rectangle SecondSpriteRec = new Rectangle(150, 750, 300, 300);
+            Rectangle ThirdSpriteRec = new Rectangle(110, 100, 300, 300);
+            Rectangle FourthSpriteRec = new Rectangle(900, 100, 300, 300);
+
+            spriteBatch.Begin();
+            spriteBatch.Draw(BG, new Vector2(190, 0), Color.White);
+
+
+            // One extra tile at index -1 covers the gap left while the strip scrolls.
+            for (int i = -1; i < 10; i++)
+            {
+                spriteBatch.Draw(NavarL, new Vector2(navarLpos.X, 75 * i + navarLpos.Y), Color.White);
+
+            }
+
+
+            for (int i = -1; i < 25; i++)
+            {
+                spriteBatch.Draw(NavarP, new Vector2(i * 28 + 150 + xNavarP, 700), Color.White);
+
+            }
+
+
+            for (int i = -1; i < 15; i++)
+            {
+                spriteBatch.Draw(NavarR, new Vector2(navarLpos.X + 585, 75 * i - navarLpos.Y), Color.White);
+
+            }
+
+            // Rotating rings around their 300x300 centre. rot grows each Update with no bound, and
+            // the angle repeats every 2π.
+            spriteBatch.Draw(NextB, SpriteRec, null,
+                             Color.Wheat, rot, new Vector2(150, 150), SpriteEffects.None, 0);
+            spriteBatch.Draw(NextB, SecondSpriteRec, null,
+                             Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
+            spriteBatch.Draw(NextB2, ThirdSpriteRec, null,
+                             Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
+            spriteBatch.Draw(NextB2, FourthSpriteRec, null,
+                             Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
+
+            // این فور هم رنگ ها هم جایگاه بلاک ها را در در تختهء اولیهء برنامه مشخص می کند
+
+            int width, height;
+            // Width is the outer loop, so block = width * 20 + height + 1 matches the column-major
+            // board layout. Each cell is 31 pixels from (326, 50).
+            for (width = 0; width < 12; width = width + 1)
+            {
+                for (height = 0; height < 20; height = height + 1)
+                {
+                    block = block + 1;
+                    Color spriteColor = new Color(
+                        (byte)(255),
+                        (byte)(255),
+                        (byte)(255),
+                        (byte)(counter[block])
+                        );
+                    Vector2 spritePosition = new Vector2(width * 31 + 326, height * 31 + 50);
+                    spriteBatch.Draw(SpriteTexture, spritePosition, spriteColor);
+                }
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                for (int j = 0; j < 4; j++)
+                {
+                    nextblock = nextblock + 1;
+
+                    // به نمایش در اوردن بلاک بعد در بالاترین سمت چپ صفحه
+
+                    nextblockdata[nextblock] = 0;
+                    if (count == 7)
+                    {
+                        nextblockdata[11] = 255;
+                        nextblockdata[10] = 255;
+                        nextblockdata[7] = 255;
+                        nextblockdata[8] = 255;
+                    }
+                    if (count == 1)
+                    {
+                        nextblockdata[6] = 255;
+                        nextblockdata[10] = 255;
+                        nextblockdata[11] = 255;
+                        nextblockdata[12] = 255;
+                    }
+                    if (count == 5)
+                    {
+                        nextblockdata[7] = 255;
+                        nextblockdata[11] = 255;
+                        nextblockdata[15] = 255;
+                        nextblockdata[10] = 255;
+                    }
+
+
+                    if (count == 2)
+                    {
+                        nextblockdata[14] = 255;
+                        nextblockdata[10] = 255;
+                        nextblockdata[11] = 255;
+                        nextblockdata[12] = 255;
+                    }
+                    if (count == 6)
+                    {
+                        nextblockdata[15] = 255;
+                        nextblockdata[16] = 255;
+                        nextblockdata[11] = 255;
+                        nextblockdata[10] = 255;
+                    }
+
+                    if (count == 4)
+                    {
+                        nextblockdata[12] = 255;
+                        nextblockdata[9] = 255;
+                        nextblockdata[11] = 255;
+                        nextblockdata[10] = 255;
+                    }
+
+                    if (count == 3)
+                    {
+                        nextblockdata[12] = 255;
+                        nextblockdata[11] = 255;
+                        nextblockdata[8] = 255;
+                        nextblockdata[7] = 255;
+                    }
+                    Color spriteColor = new Color(
+                        (byte)(255),
+                        (byte)(255),
+                        (byte)(255),
+                        (byte)(nextblockdata[nextblock])
+                        );
+                    Vector2 spritePosition = new Vector2(i * 20 + 60, j * 20 + 50);
+                    spriteBatch.Draw(NextBlockTexture, spritePosition, spriteColor);
+                }
+            }
+            Vector2 fontPos = new Vector2(900, 100);
+            // کد مربوط بسه نمایش دادن امتیازی که در طول بازی گرفته می شود
+            output = line.Score.ToString();
+
+            // تعیین فاصله از وسط صفحه بازی
+            Vector2 FontOrigin = Nastaliq.MeasureString(output) / 2;
+            spriteBatch.DrawString(Nastaliq, output, fontPos, Color.Red,
+                0, FontOrigin, 1.0f, SpriteEffects.None, 1);
+            spriteBatch.End();
+            // The menu is drawn over the board in a second batch, so the board stays visible
+            // behind it.
+            if (RunningMenu)
+            {
+                spriteBatch.Begin();
+                Rectangle MenuBack = new Rectangle(500, 400, 717, 717);
+                spriteBatch.Draw(BackCircle, MenuBack, null, Color.Wheat, rot, new Vector2(358, 358), SpriteEffects.None, 0);
+                // These hover boxes must match the click boxes in Update. Continue is grey while
+                // it cannot be used.
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 190 && ms.Y < 271 && !NewOrContinue)
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 190), Color.Coral);
+                }
+                else if (NewOrContinue)
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 190), Color.Silver);
+                }
+                else
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 190), Color.White);
+                }
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 270 && ms.Y < 351)
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 270), Color.Coral);
+                }
+                else
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 270), Color.White);
+                }
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 350 && ms.Y < 431)
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 350), Color.Coral);
+                }
+                else
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 350), Color.White);
+                }
+                if (ms.X > 370 && ms.X < 614 && ms.Y > 430 && ms.Y < 511)
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 430), Color.Coral);
+                }
+                else
+                {
+                    spriteBatch.Draw(MenuTab, new Vector2(370, 430), Color.White);
+                }
+                spriteBatch.Draw(Menu, new Vector2(250, 150), Color.Wheat);
+                if (Creditshow) { spriteBatch.Draw(Credit, new Vector2(370, 540), Color.Wheat); }
+                spriteBatch.End();
+            }
+             // The cursor gets its own batch and comes last, so it is drawn above the menu.
+             spriteBatch.Begin();
+             spriteBatch.Draw(cr, new Vector2(ms.X, ms.Y), Color.Gold);
+             spriteBatch.End();
+            base.Draw(gameTime);
+         }
+    }
+}
