@@ -2,7 +2,6 @@ using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -449,7 +448,8 @@ namespace Tetris
             Rectangle ThirdSpriteRec = new Rectangle(110, 100, 300, 300);
             Rectangle FourthSpriteRec = new Rectangle(900, 100, 300, 300);
 
-            spriteBatch.Begin();
+            // Non-premultiplied blending, so that a cell tinted with alpha 0 is not drawn.
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             spriteBatch.Draw(BG, new Vector2(190, 0), Color.White);
 
 

@@ -2,7 +2,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -100,7 +99,7 @@ namespace Tetris
                 }
                 else if (rotation == 2)
                 {
-                    if (c - 38 > 0 && FreezeB[c - 38] == 0 && FreezeB[d - 21] == 0 && FreezeB[c - 38] == 0)
+                    if (c - 38 > 0 && FreezeB[c - 38] == 0 && FreezeB[d - 21] == 0 && FreezeB[b - 19] == 0)
                     {
                         timer3 = 0;
                         d -= 21;

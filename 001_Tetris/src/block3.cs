@@ -96,7 +96,7 @@ namespace Tetris
                     else
                         if (rotation == 2 && c + 42 < FreezeB.Length
                             && FreezeB[c + 42] == 0 && FreezeB[d + 19] == 0
-                            && FreezeB[c + 21] == 0)
+                            && FreezeB[b + 21] == 0)
                         {
                             timer3 = 0;
                             d += 19;

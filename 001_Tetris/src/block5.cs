@@ -97,7 +97,7 @@ namespace Tetris
                     else
                         if (rotation == 2 && c + 40 < FreezeB.Length
                             && FreezeB[c + 40] == 0 && FreezeB[a + 2] == 0
-                            && FreezeB[c + 40] == 0)
+                            && FreezeB[b + 21] == 0)
                         {
                             timer3 = 0;
                             a += 2;
