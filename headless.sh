@@ -8,9 +8,14 @@ while [ -e "/tmp/.X$display-lock" ]; do display=$((display + 1)); done
 export DISPLAY=":$display" ALSOFT_DRIVERS=null
 Xvfb "$DISPLAY" -screen 0 1024x768x24 -nolisten tcp >/dev/null 2>&1 &
 xvfb=$!
-until xprop -root >/dev/null 2>&1; do sleep 0.1; done
-openbox >/dev/null 2>&1 &
-until xprop -root _NET_SUPPORTING_WM_CHECK | grep -q 'window id'; do sleep 0.1; done
+for try in $(seq 300); do
+    if xprop -root _NET_SUPPORTING_WM_CHECK 2>/dev/null | grep -q 'window id'; then break; fi
+    if xprop -root >/dev/null 2>&1 && { [ -z "${wm:-}" ] || ! kill -0 "$wm" 2>/dev/null; }; then
+        openbox >/dev/null 2>&1 &
+        wm=$!
+    fi
+    sleep 0.1
+done
 echo "headless: DISPLAY=$DISPLAY" >&2
 "$@"
 status=$?

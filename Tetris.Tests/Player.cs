@@ -23,7 +23,7 @@ namespace Tetris.Tests
             CreditsTab = new Point(490, 390), ExitTab = new Point(490, 470), Away = new Point(1000, 740);
         public static readonly Color BoardColor = new Color(28, 42, 72), BlockColor = Color.White;
         static readonly string[] PieceFields = { "b", "c", "d", "e", "f", "g", "h" };
-        readonly List<Keys> keys = new List<Keys>();
+        static readonly List<Keys> keys = new List<Keys>();
         public Color[] Shot = new Color[1024 * 768];
 
         public Player()
@@ -60,12 +60,19 @@ namespace Tetris.Tests
             base.EndDraw();
         }
 
+        /// <summary>The keys that Keyboard.GetState reports down from now on.</summary>
+        public static void Hold(params Keys[] held)
+        {
+            keys.Clear();
+            keys.AddRange(held);
+        }
+
         public void Frames(int count, params Keys[] held)
         {
-            keys.AddRange(held);
+            Hold(held);
             for (int i = 0; i < count; i++)
                 RunOneFrame();
-            keys.Clear();
+            Hold();
         }
 
         /// <summary>Moves the X pointer to a point of the game's screen and sets the left button.</summary>
