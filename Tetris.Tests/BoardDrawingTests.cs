@@ -11,8 +11,7 @@ namespace Tetris.Tests
             using var player = new Player().Open();
             player.Click(Player.NewGameTab);
             player.Frames(3);
-            dynamic piece = player.Piece;
-            int[] cells = { piece.a, piece.b, piece.c, piece.d };
+            int[] cells = Bench.Cells(player.Piece);
             for (int cell = 1; cell <= 240; cell++)
                 Assert.Equal(cells.Contains(cell) ? Player.BlockColor : Player.BoardColor, player.Pixel(Player.CellCentre(cell)));
             int[] preview = Enumerable.Range(1, 16).Where(cell => player.Pixel(Player.PreviewCentre(cell)) == Player.BlockColor).ToArray();

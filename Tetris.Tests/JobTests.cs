@@ -11,15 +11,13 @@ namespace Tetris.Tests
     {
         static readonly Color Coral = new Color(255, 127, 80);
 
-        static int[] Cells(dynamic piece) => new int[] { piece.a, piece.b, piece.c, piece.d };
-
         /// <summary>Starts a game whose first piece is the straight one, upright in column 5, rows 0 to 3.</summary>
         static Player PlayStraightPiece()
         {
             var player = new Player().Open();
             player.Set("count", 4);
             player.Click(Player.NewGameTab);
-            Assert.Equal(new[] { 101, 102, 103, 104 }, Cells(player.Piece));
+            Assert.Equal(new[] { 101, 102, 103, 104 }, Bench.Cells(player.Piece));
             return player;
         }
 
@@ -53,9 +51,9 @@ namespace Tetris.Tests
             Assert.Same(board, player.Piece.FreezeB);
             Assert.All(board, cell => Assert.Equal(0, cell));
             Assert.Equal(0, player.Line.Score);
-            int[] before = Cells(player.Piece);
+            int[] before = Bench.Cells(player.Piece);
             player.Frames(40);
-            int[] after = Cells(player.Piece);
+            int[] after = Bench.Cells(player.Piece);
             Assert.Equal(before.Select(cell => cell + 1), after);
         }
 
@@ -65,12 +63,12 @@ namespace Tetris.Tests
             using var player = PlayStraightPiece();
             dynamic piece = player.Piece;
             player.Frames(22, Keys.Left);
-            Assert.Equal(new[] { 61, 62, 63, 64 }, Cells(piece));
+            Assert.Equal(new[] { 61, 62, 63, 64 }, Bench.Cells(piece));
             player.Frames(11, Keys.Right);
-            Assert.Equal(new[] { 81, 82, 83, 84 }, Cells(piece));
+            Assert.Equal(new[] { 81, 82, 83, 84 }, Bench.Cells(piece));
             // It turns on the first frame and not again within 21; gravity drops it a row at frame 36.
             player.Frames(21, Keys.Up);
-            Assert.Equal(new[] { 103, 83, 63, 43 }, Cells(piece));
+            Assert.Equal(new[] { 103, 83, 63, 43 }, Bench.Cells(piece));
             for (int frame = 0; frame < 300 && !piece.isfreeze; frame++)
                 player.Frames(1, Keys.Down);
             Assert.Equal(new[] { 60, 80, 100, 120 }, Enumerable.Range(0, 241).Where(cell => player.Board[cell] == 255));

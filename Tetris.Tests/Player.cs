@@ -48,6 +48,7 @@ namespace Tetris.Tests
         public Player Open()
         {
             Frames(1);
+            // Game.Run shows the window before its first frame; RunOneFrame leaves it hidden.
             Sdl("Window", "Show", Window.Handle);
             Mouse(Away, false);
             Frames(1);
@@ -134,7 +135,8 @@ namespace Tetris.Tests
 
         protected override void Dispose(bool disposing)
         {
-            Xdotool("mouseup 1");
+            if (disposing)
+                Xdotool("mouseup 1");
             base.Dispose(disposing);
         }
     }
