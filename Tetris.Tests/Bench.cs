@@ -36,6 +36,9 @@ namespace Tetris.Tests
             return new int[] { cells.a, cells.b, cells.c, cells.d };
         }
 
+        /// <summary>The occupied cells of a board, in order.</summary>
+        public static int[] Filled(int[] board) => Enumerable.Range(0, 241).Where(cell => board[cell] == 255).ToArray();
+
         /// <summary>The cells as (column, row), moved to the top-left corner, for comparing shapes.</summary>
         public static string Shape(int[] cells, int rows)
         {

@@ -21,6 +21,13 @@ namespace Tetris.Tests
             return player;
         }
 
+        /// <summary>Holds Down until the piece locks.</summary>
+        static void DropUntilLocked(Player player, dynamic piece)
+        {
+            for (int frame = 0; frame < 300 && !piece.isfreeze; frame++)
+                player.Frames(1, Keys.Down);
+        }
+
         [Fact]
         public void HoveringATabTurnsItCoralAndEnteringNewGameOrExitDingsOnce()
         {
@@ -69,9 +76,8 @@ namespace Tetris.Tests
             // It turns on the first frame and not again within 21; gravity drops it a row at frame 36.
             player.Frames(21, Keys.Up);
             Assert.Equal(new[] { 103, 83, 63, 43 }, Bench.Cells(piece));
-            for (int frame = 0; frame < 300 && !piece.isfreeze; frame++)
-                player.Frames(1, Keys.Down);
-            Assert.Equal(new[] { 60, 80, 100, 120 }, Enumerable.Range(0, 241).Where(cell => player.Board[cell] == 255));
+            DropUntilLocked(player, piece);
+            Assert.Equal(new[] { 60, 80, 100, 120 }, Bench.Filled(player.Board));
             player.Frames(1);
             Assert.NotSame(piece, player.Piece);
             Assert.False(player.Piece.isfreeze);
@@ -87,13 +93,12 @@ namespace Tetris.Tests
                 if (column != 5)
                     board[column * 20 + 20] = 255;
             board[19] = 255;
-            for (int frame = 0; frame < 300 && !piece.isfreeze; frame++)
-                player.Frames(1, Keys.Down);
+            DropUntilLocked(player, piece);
             player.Frames(1);
             Assert.Equal(1, player.Line.Score);
             var engine = typeof(LineChecker).GetField("engine", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
             Assert.Equal(1, Player.Playing((AudioEngine)engine.GetValue(player.Line), "ding"));
-            Assert.Equal(new[] { 20, 118, 119, 120 }, Enumerable.Range(0, 241).Where(cell => board[cell] == 255));
+            Assert.Equal(new[] { 20, 118, 119, 120 }, Bench.Filled(board));
         }
 
         [Fact]

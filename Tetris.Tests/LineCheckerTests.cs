@@ -21,15 +21,13 @@ namespace Tetris.Tests
         static int[] Row(int row, params int[] except) =>
             Enumerable.Range(0, 12).Where(column => !except.Contains(column)).Select(column => column * 20 + row + 1).ToArray();
 
-        static int[] Filled(int[] board) => Enumerable.Range(0, 241).Where(cell => board[cell] == 255).ToArray();
-
         [Fact]
         public void AFullRowClearsAndTheCellsAboveDropExactlyOneRow()
         {
             using var game = new Player();
             var (line, board) = Check(game, Row(10).Concat(new[] { 68, 70, 56 }).ToArray());
             Assert.Equal(1, line.Score);
-            Assert.Equal(new[] { 56, 69, 71 }, Filled(board));
+            Assert.Equal(new[] { 56, 69, 71 }, Bench.Filled(board));
         }
 
         [Fact]
@@ -38,11 +36,11 @@ namespace Tetris.Tests
             using var game = new Player();
             var (line, board) = Check(game, Row(19, 11));
             Assert.Equal(0, line.Score);
-            Assert.Equal(Row(19, 11), Filled(board));
+            Assert.Equal(Row(19, 11), Bench.Filled(board));
             board[240] = 255;
             line.Update(new GameTime());
             Assert.Equal(1, line.Score);
-            Assert.Empty(Filled(board));
+            Assert.Empty(Bench.Filled(board));
         }
 
         [Fact]
@@ -51,7 +49,7 @@ namespace Tetris.Tests
             using var game = new Player();
             var (line, board) = Check(game, Row(5, 7));
             Assert.Equal(0, line.Score);
-            Assert.Equal(Row(5, 7), Filled(board));
+            Assert.Equal(Row(5, 7), Bench.Filled(board));
         }
     }
 }

@@ -64,7 +64,7 @@ namespace Tetris.Tests
                         Bench.Frames(piece, 1, Keys.Down);
                     int[] cells = Bench.Cells(piece);
                     Assert.Equal(floor - 1, cells.Max(Row));
-                    Assert.Equal(cells.OrderBy(cell => cell), Enumerable.Range(0, 241).Where(cell => board[cell] == 255 && Row(cell) != floor));
+                    Assert.Equal(cells.OrderBy(cell => cell), Bench.Filled(board).Where(cell => Row(cell) != floor));
                 }
         }
 
