@@ -165,6 +165,7 @@ namespace Tetris
                 // Draw. Credits only show while the button is held down.
                 if (ms.X > 370 && ms.X < 614 && ms.Y > 350 && ms.Y < 431)
                 { if (ms.LeftButton == ButtonState.Pressed) { Creditshow = true; } else { Creditshow = false; } }
+                else { Creditshow = false; }
                 // Continue is ignored while NewOrContinue is set, meaning no game has been started
                 // yet or the last game ended.
                 if (ms.X > 370 && ms.X < 614 && ms.Y > 190 && ms.Y < 271 && !NewOrContinue && ms.LeftButton == ButtonState.Pressed)
@@ -284,13 +285,13 @@ namespace Tetris
                     ((lastone == 6) && g.isfreeze) ||
                     ((lastone == 7) && h.isfreeze))
                 {
-                    if (lastone == 1) b.Enabled = false;
-                    if (lastone == 2) c.Enabled = false;
-                    if (lastone == 3) d.Enabled = false;
-                    if (lastone == 4) e.Enabled = false;
-                    if (lastone == 5) f.Enabled = false;
-                    if (lastone == 6) g.Enabled = false;
-                    if (lastone == 7) h.Enabled = false;
+                    if (lastone == 1) { b.Enabled = false; Components.Remove(b); }
+                    if (lastone == 2) { c.Enabled = false; Components.Remove(c); }
+                    if (lastone == 3) { d.Enabled = false; Components.Remove(d); }
+                    if (lastone == 4) { e.Enabled = false; Components.Remove(e); }
+                    if (lastone == 5) { f.Enabled = false; Components.Remove(f); }
+                    if (lastone == 6) { g.Enabled = false; Components.Remove(g); }
+                    if (lastone == 7) { h.Enabled = false; Components.Remove(h); }
                     // Picks up any rows the line checker has removed before the new piece takes
                     // the board.
                     FreezedBlocks = line.Blocks;

@@ -77,7 +77,7 @@ namespace Tetris
                 // full cycle. Every branch checks its target cells before moving anything.
                 if (rotation == 0)
                 {
-                    if (c + 38 < (int)FreezeB.Length && FreezeB[c + 38] == 0 && FreezeB[d + 19] == 0 && FreezeB[b + 19] == 0)
+                    if (c + 38 < (int)FreezeB.Length && FreezeB[c + 38] == 0 && FreezeB[d + 21] == 0 && FreezeB[b + 19] == 0)
                     {
                         timer3 = 0;
                         rotation++;
@@ -88,7 +88,7 @@ namespace Tetris
                 }
                 else if (rotation == 1)
                 {
-                    if (c - 42 > 0 && FreezeB[c - 42] == 0 && FreezeB[b - 21] == 0 && FreezeB[b + 19] == 0)
+                    if (c - 42 > 0 && FreezeB[c - 42] == 0 && FreezeB[b - 21] == 0 && FreezeB[d + 19] == 0)
                     {
                         timer3 = 0;
                         rotation++;
@@ -110,7 +110,8 @@ namespace Tetris
                 }
                 else if (rotation == 3)
                 {
-                    if (c + 42 < FreezeB.Length && FreezeB[c + 42] == 0 && FreezeB[d - 19] == 0 && FreezeB[b + 21] == 0)
+                    // a % 20 < 19 keeps c, which goes two rows below a, inside a's column.
+                    if (a % 20 < 19 && c + 42 < FreezeB.Length && FreezeB[c + 42] == 0 && FreezeB[d - 19] == 0 && FreezeB[b + 21] == 0)
                     {
                         timer3 = 0;
                         d -= 19;

@@ -104,7 +104,7 @@ namespace Tetris
                             c += 42; rotation = 3;
                         }
                         else
-                            if (rotation == 3 && FreezeB[c - 38] == 0
+                            if (rotation == 3 && a % 20 < 19 && FreezeB[c - 38] == 0
                                 && FreezeB[d + 21] == 0
                                 && FreezeB[b - 19] == 0)
                             {

@@ -80,7 +80,8 @@ namespace Tetris
                 else if (rotation == 1)
                 {
                     // The exact inverse of state 0, so repeated Up toggles between the two shapes.
-                    if (a - 21 > 0 && d + 42 < FreezeB.Length && FreezeB[a - 21] == 0 && FreezeB[c + 21] == 0 && FreezeB[d + 42] == 0)
+                    // b stays two rows above the bottom row, or d would pass into the next column.
+                    if (b % 20 > 0 && b % 20 < 19 && a - 21 > 0 && d + 42 < FreezeB.Length && FreezeB[a - 21] == 0 && FreezeB[c + 21] == 0 && FreezeB[d + 42] == 0)
                     {
                         timer3 = 0;
                         rotation = 0;

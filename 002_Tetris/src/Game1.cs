@@ -175,6 +175,7 @@ namespace Tetris
                     }
                     else Creditshow = false;
                 }
+                else Creditshow = false;
                 // Continue is accepted only after a game has been started, since NewOrContinue is
                 // true until then.
                 if (ms.X > 370 && ms.X < 614 && ms.Y > 190 && ms.Y < 271 && !NewOrContinue)
@@ -195,7 +196,7 @@ namespace Tetris
                     }
                     if (ms.LeftButton == ButtonState.Pressed)
                     {
-                        Score = 0;
+                        line.Score = 0;
                         NewOrContinue = false;
                         RunningMenu = false;
                         // Freezing the current piece makes the spawn logic below treat it as
@@ -329,16 +330,16 @@ namespace Tetris
                     }
                 }
                 // lastone records which piece field is active (1 = b, 2 = c, ... 7 = h); a landed
-                // active piece is disabled and a new one spawned from count.
+                // active piece is disabled and removed, and a new one spawned from count.
                 if (lastone == 1 && b.isfreeze || lastone == 2 && c.isfreeze || lastone == 3 && d.isfreeze || lastone == 4 && e.isfreeze || lastone == 5 && f.isfreeze || lastone == 6 && g.isfreeze || lastone == 7 && h.isfreeze)
                 {
-                    if (lastone == 1) b.Enabled = false;
-                    if (lastone == 2) c.Enabled = false;
-                    if (lastone == 3) d.Enabled = false;
-                    if (lastone == 4) e.Enabled = false;
-                    if (lastone == 5) f.Enabled = false;
-                    if (lastone == 6) g.Enabled = false;
-                    if (lastone == 7) h.Enabled = false;
+                    if (lastone == 1) { b.Enabled = false; Components.Remove(b); }
+                    if (lastone == 2) { c.Enabled = false; Components.Remove(c); }
+                    if (lastone == 3) { d.Enabled = false; Components.Remove(d); }
+                    if (lastone == 4) { e.Enabled = false; Components.Remove(e); }
+                    if (lastone == 5) { f.Enabled = false; Components.Remove(f); }
+                    if (lastone == 6) { g.Enabled = false; Components.Remove(g); }
+                    if (lastone == 7) { h.Enabled = false; Components.Remove(h); }
 
                     FreezedBlocks = line.Blocks;
                     // The count-to-field mapping is not in order: count 1 spawns c, 2 spawns d, 3
@@ -502,7 +503,7 @@ namespace Tetris
             Rectangle Level2 = new Rectangle(150, 750, 300, 300);
             Rectangle Level3 = new Rectangle(110,100,300,300);
             Rectangle Level4 = new Rectangle(900, 100, 300, 300);
-            spriteBatch.Begin();
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             spriteBatch.Draw(BG, new Vector2(190, 0), Color.White);
 
             // Starting at -1 puts one tile above the screen so no gap shows while the strip

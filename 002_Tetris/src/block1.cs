@@ -82,7 +82,7 @@ namespace Tetris
                 {
                     // rotation cycles 0 to 3 and back to 0. Each branch's offsets are undone by
                     // the opposite step, so cells b, c and d keep their layout around a.
-                    if (rotation == 0 && c + 38 < FreezeB.Length && FreezeB[c + 38] == 0 && FreezeB[d + 19] == 0 && FreezeB[b + 19] == 0)
+                    if (rotation == 0 && c + 38 < FreezeB.Length && FreezeB[c + 38] == 0 && FreezeB[d + 21] == 0 && FreezeB[b + 19] == 0)
                     {
                         timer3 = 0;
                         rotation = 1;
@@ -90,7 +90,7 @@ namespace Tetris
                         b += 19;
                         c += 38;
                     }
-                    else if (rotation == 1 && c - 42 > 0 && FreezeB[c - 42] == 0 && FreezeB[b - 21] == 0 && FreezeB[b + 19] == 0)
+                    else if (rotation == 1 && c - 42 > 0 && FreezeB[c - 42] == 0 && FreezeB[b - 21] == 0 && FreezeB[d + 19] == 0)
                     {
                         timer3 = 0;
                         rotation = 2;
@@ -98,7 +98,7 @@ namespace Tetris
                         b -= 21;
                         c -= 42;
                     }
-                    else if (rotation == 2 && c - 38 > 0 && FreezeB[c - 38] == 0 && FreezeB[d - 21] == 0 && FreezeB[c - 38] == 0)
+                    else if (rotation == 2 && c - 38 > 0 && FreezeB[c - 38] == 0 && FreezeB[d - 21] == 0 && FreezeB[b - 19] == 0)
                     {
                         timer3 = 0;
                         d -= 21;
@@ -106,7 +106,7 @@ namespace Tetris
                         c -= 38;
                         rotation = 3;
                     }
-                    else if (rotation == 3 && FreezeB[c + 42] == 0 && FreezeB[d - 19] == 0 && FreezeB[b + 21] == 0)
+                    else if (rotation == 3 && a % 20 < 19 && FreezeB[c + 42] == 0 && FreezeB[d - 19] == 0 && FreezeB[b + 21] == 0)
                     {
                         timer3 = 0;
                         d -= 19;

@@ -112,7 +112,7 @@ namespace Tetris
                         b+=19;
                         c+=38;
                     }
-                        else if (rotation == 2 && c + 42 < FreezeB.Length && FreezeB[c+42] == 0 &&  FreezeB[d+19] == 0 && FreezeB[c+21] == 0)
+                        else if (rotation == 2 && c + 42 < FreezeB.Length && FreezeB[c+42] == 0 &&  FreezeB[d+19] == 0 && FreezeB[b+21] == 0)
                         {
                             timer3 = 0;
                         d+=19;
@@ -120,7 +120,7 @@ namespace Tetris
                             c+=42;
                         rotation = 3;
                     }
-                    else if (rotation == 3 && FreezeB[c-38] == 0 && FreezeB[d+21] == 0 && FreezeB[b-19] == 0)
+                    else if (rotation == 3 && a % 20 < 19 && FreezeB[c-38] == 0 && FreezeB[d+21] == 0 && FreezeB[b-19] == 0)
                     {
                         timer3 = 0;
                         d+=21;

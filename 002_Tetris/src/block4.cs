@@ -85,7 +85,7 @@ namespace Tetris
                         d -= 42;
                         c -= 21;
                     }
-                    else if (rotation == 1 && a - 21 > 0 && d + 42 < FreezeB.Length && FreezeB[a - 21] == 0 && FreezeB[c + 21] == 0 && FreezeB[d + 42] == 0)
+                    else if (rotation == 1 && b % 20 > 0 && b % 20 < 19 && a - 21 > 0 && d + 42 < FreezeB.Length && FreezeB[a - 21] == 0 && FreezeB[c + 21] == 0 && FreezeB[d + 42] == 0)
                     {
                         timer3 = 0;
                         rotation = 0;

@@ -122,7 +122,7 @@ namespace Tetris
                         b+=19;
                         c-=2;
                     }
-                        else if (rotation == 2 && c + 40 < FreezeB.Length && FreezeB[c+40] == 0 &&  FreezeB[a+2] == 0 && FreezeB[c+40] == 0)
+                        else if (rotation == 2 && c + 40 < FreezeB.Length && FreezeB[c+40] == 0 &&  FreezeB[a+2] == 0 && FreezeB[b+21] == 0)
                         {
                             timer3 = 0;
                             a+=2;
