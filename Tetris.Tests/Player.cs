@@ -22,7 +22,7 @@ namespace Tetris.Tests
         public static readonly Point ContinueTab = new Point(490, 230), NewGameTab = new Point(490, 310),
             CreditsTab = new Point(490, 390), ExitTab = new Point(490, 470), Away = new Point(1000, 740);
         public static readonly Color BoardColor = new Color(28, 42, 72), BlockColor = Color.White;
-        static readonly string[] PieceFields = { "b", "c", "d", "e", "f", "g", "h" };
+        static readonly string[] PieceFields = { "piece2", "piece1", "piece3", "piece4", "piece5", "piece6", "piece7" };
         static readonly List<Keys> keys = new List<Keys>();
         public Color[] Shot = new Color[1024 * 768];
 

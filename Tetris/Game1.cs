@@ -18,14 +18,14 @@ namespace Tetris
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
         LineChecker line;
-        block2 b;
-        block1 c;
-        block3 d;
-        block4 e;
-        block5 f;
-        block6 g;
+        block2 piece2;
+        block1 piece1;
+        block3 piece3;
+        block4 piece4;
+        block5 piece5;
+        block6 piece6;
         SpriteFont Nastaliq;
-        block7 h;
+        block7 piece7;
         Random blockchooser;
         private float rot; 
         float xNavarP=0;
@@ -89,11 +89,11 @@ namespace Tetris
             start = true;
             // The first piece exists so that lastone == 1 has a live object before any game
             // starts. It is disposed when the first game begins.
-            b = new block2(this);
-            b.FreezeB = FreezedBlocks;
+            piece2 = new block2(this);
+            piece2.FreezeB = FreezedBlocks;
             // Fall period is 36 - Speed frames, so 35 gives one step per frame.
-            b.Speed = 35;
-            Components.Add(b);
+            piece2.Speed = 35;
+            Components.Add(piece2);
             graphics.IsFullScreen = true;
          }
 
@@ -189,14 +189,14 @@ namespace Tetris
                         // Marking the current piece frozen makes the next Update spawn a fresh
                         // piece. Clearing FreezedBlocks in place also clears the board the line
                         // checker and pieces hold, because they all share the same array.
-                        if (lastone == 1) { b.isfreeze = true; FreezedBlocks = b.FreezeB; }
-                        if (lastone == 2) { c.isfreeze = true; FreezedBlocks = c.FreezeB; }
+                        if (lastone == 1) { piece2.isfreeze = true; FreezedBlocks = piece2.FreezeB; }
+                        if (lastone == 2) { piece1.isfreeze = true; FreezedBlocks = piece1.FreezeB; }
 
-                        if (lastone == 3) { d.isfreeze = true; FreezedBlocks = d.FreezeB; }
-                        if (lastone == 4) { e.isfreeze = true; FreezedBlocks = e.FreezeB; }
-                        if (lastone == 5) { f.isfreeze = true; FreezedBlocks = f.FreezeB; }
-                        if (lastone == 6) { g.isfreeze = true; FreezedBlocks = g.FreezeB; }
-                        if (lastone == 7) { h.isfreeze = true; FreezedBlocks = h.FreezeB; }
+                        if (lastone == 3) { piece3.isfreeze = true; FreezedBlocks = piece3.FreezeB; }
+                        if (lastone == 4) { piece4.isfreeze = true; FreezedBlocks = piece4.FreezeB; }
+                        if (lastone == 5) { piece5.isfreeze = true; FreezedBlocks = piece5.FreezeB; }
+                        if (lastone == 6) { piece6.isfreeze = true; FreezedBlocks = piece6.FreezeB; }
+                        if (lastone == 7) { piece7.isfreeze = true; FreezedBlocks = piece7.FreezeB; }
                         for (int i = 0; i < 241; i++)
                         {
                             counter[i] = 0;
@@ -236,7 +236,7 @@ namespace Tetris
                     GameStarted = true;
                     // Disposes the piece created in the constructor. Later pieces of this type are
                     // new objects.
-                    b.Dispose();
+                    piece2.Dispose();
                 }
 
                 if (!soundBank.IsInUse)
@@ -277,21 +277,21 @@ namespace Tetris
 
                 // Spawn only after the current piece has frozen. lastone records which field holds
                 // the current piece.
-                if ((b.isfreeze && (lastone == 1)) ||
-                    ((lastone == 2) && c.isfreeze) ||
-                    ((lastone == 3) && d.isfreeze) ||
-                    ((lastone == 4) && e.isfreeze) ||
-                    ((lastone == 5) && f.isfreeze) ||
-                    ((lastone == 6) && g.isfreeze) ||
-                    ((lastone == 7) && h.isfreeze))
+                if ((piece2.isfreeze && (lastone == 1)) ||
+                    ((lastone == 2) && piece1.isfreeze) ||
+                    ((lastone == 3) && piece3.isfreeze) ||
+                    ((lastone == 4) && piece4.isfreeze) ||
+                    ((lastone == 5) && piece5.isfreeze) ||
+                    ((lastone == 6) && piece6.isfreeze) ||
+                    ((lastone == 7) && piece7.isfreeze))
                 {
-                    if (lastone == 1) { b.Enabled = false; Components.Remove(b); }
-                    if (lastone == 2) { c.Enabled = false; Components.Remove(c); }
-                    if (lastone == 3) { d.Enabled = false; Components.Remove(d); }
-                    if (lastone == 4) { e.Enabled = false; Components.Remove(e); }
-                    if (lastone == 5) { f.Enabled = false; Components.Remove(f); }
-                    if (lastone == 6) { g.Enabled = false; Components.Remove(g); }
-                    if (lastone == 7) { h.Enabled = false; Components.Remove(h); }
+                    if (lastone == 1) { piece2.Enabled = false; Components.Remove(piece2); }
+                    if (lastone == 2) { piece1.Enabled = false; Components.Remove(piece1); }
+                    if (lastone == 3) { piece3.Enabled = false; Components.Remove(piece3); }
+                    if (lastone == 4) { piece4.Enabled = false; Components.Remove(piece4); }
+                    if (lastone == 5) { piece5.Enabled = false; Components.Remove(piece5); }
+                    if (lastone == 6) { piece6.Enabled = false; Components.Remove(piece6); }
+                    if (lastone == 7) { piece7.Enabled = false; Components.Remove(piece7); }
                     // Picks up any rows the line checker has removed before the new piece takes
                     // the board.
                     FreezedBlocks = line.Blocks;
@@ -300,60 +300,60 @@ namespace Tetris
                     // class number.
                     if (count == 1)
                     {
-                        c = new block1(this);
-                        c.FreezeB = FreezedBlocks;
+                        piece1 = new block1(this);
+                        piece1.FreezeB = FreezedBlocks;
                         // Speed steps up every 10 points, at half the rounded score. For example,
                         // Score 47 gives (47 - 7) / 2 = 20, a fall period of 36 - 20 = 16 frames.
-                        c.Speed = (line.Score - line.Score % 10) / 2;
-                        Components.Add(c);
+                        piece1.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(piece1);
                         lastone = 2;
                     }
                     if (count == 3)
                     {
-                        b = new block2(this);
-                        b.FreezeB = FreezedBlocks;
-                        b.Speed = (line.Score - line.Score % 10) / 2;
-                        Components.Add(b);
+                        piece2 = new block2(this);
+                        piece2.FreezeB = FreezedBlocks;
+                        piece2.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(piece2);
                         lastone = 1;
                     }
                     if (count == 2)
                     {
-                        d = new block3(this);
-                        d.FreezeB = FreezedBlocks;
-                        d.Speed = (line.Score - line.Score % 10) / 2;
-                        Components.Add(d);
+                        piece3 = new block3(this);
+                        piece3.FreezeB = FreezedBlocks;
+                        piece3.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(piece3);
                         lastone = 3;
                     }
                     if (count == 4)
                     {
-                        e = new block4(this);
-                        e.FreezeB = FreezedBlocks;
-                        e.Speed = (line.Score - line.Score % 10) / 2;
-                        Components.Add(e);
+                        piece4 = new block4(this);
+                        piece4.FreezeB = FreezedBlocks;
+                        piece4.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(piece4);
                         lastone = 4;
                     }
                     if (count == 5)
                     {
-                        f = new block5(this);
-                        f.FreezeB = FreezedBlocks;
-                        f.Speed = (line.Score - line.Score % 10) / 2;
-                        Components.Add(f);
+                        piece5 = new block5(this);
+                        piece5.FreezeB = FreezedBlocks;
+                        piece5.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(piece5);
                         lastone = 5;
                     }
                     if (count == 6)
                     {
-                        g = new block6(this);
-                        g.FreezeB = FreezedBlocks;
-                        g.Speed = (line.Score - line.Score % 10) / 2;
-                        Components.Add(g);
+                        piece6 = new block6(this);
+                        piece6.FreezeB = FreezedBlocks;
+                        piece6.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(piece6);
                         lastone = 6;
                     }
                     if (count == 7)
                     {
-                        h = new block7(this);
-                        h.FreezeB = FreezedBlocks;
-                        h.Speed = (line.Score - line.Score % 10) / 2;
-                        Components.Add(h);
+                        piece7 = new block7(this);
+                        piece7.FreezeB = FreezedBlocks;
+                        piece7.Speed = (line.Score - line.Score % 10) / 2;
+                        Components.Add(piece7);
                         lastone = 7;
                     }
                     // Draw the following piece now so the preview always shows what spawns next.
@@ -364,57 +364,57 @@ namespace Tetris
                 // cells.
                 if (lastone == 1)
                 {
-                    counter[b.a] = 255;
-                    counter[b.b] = 255;
-                    counter[b.c] = 255;
-                    counter[b.d] = 255;
-                    BlocksColorR[b.a] = 255;
-                    BlocksColorR[b.b] = 255;
-                    BlocksColorR[b.c] = 255;
-                    BlocksColorR[b.d] = 255;
+                    counter[piece2.a] = 255;
+                    counter[piece2.b] = 255;
+                    counter[piece2.c] = 255;
+                    counter[piece2.d] = 255;
+                    BlocksColorR[piece2.a] = 255;
+                    BlocksColorR[piece2.b] = 255;
+                    BlocksColorR[piece2.c] = 255;
+                    BlocksColorR[piece2.d] = 255;
                 }
 
                 if (lastone == 2)
                 {
-                    counter[c.a] = 255;
-                    counter[c.b] = 255;
-                    counter[c.c] = 255;
-                    counter[c.d] = 255;
+                    counter[piece1.a] = 255;
+                    counter[piece1.b] = 255;
+                    counter[piece1.c] = 255;
+                    counter[piece1.d] = 255;
                 }
                 if (lastone == 3)
                 {
-                    counter[d.a] = 255;
-                    counter[d.b] = 255;
-                    counter[d.c] = 255;
-                    counter[d.d] = 255;
+                    counter[piece3.a] = 255;
+                    counter[piece3.b] = 255;
+                    counter[piece3.c] = 255;
+                    counter[piece3.d] = 255;
                 }
                 if (lastone == 4)
                 {
-                    counter[e.a] = 255;
-                    counter[e.b] = 255;
-                    counter[e.c] = 255;
-                    counter[e.d] = 255;
+                    counter[piece4.a] = 255;
+                    counter[piece4.b] = 255;
+                    counter[piece4.c] = 255;
+                    counter[piece4.d] = 255;
                 }
                 if (lastone == 5)
                 {
-                    counter[f.a] = 255;
-                    counter[f.b] = 255;
-                    counter[f.c] = 255;
-                    counter[f.d] = 255;
+                    counter[piece5.a] = 255;
+                    counter[piece5.b] = 255;
+                    counter[piece5.c] = 255;
+                    counter[piece5.d] = 255;
                 }
                 if (lastone == 6)
                 {
-                    counter[g.a] = 255;
-                    counter[g.b] = 255;
-                    counter[g.c] = 255;
-                    counter[g.d] = 255;
+                    counter[piece6.a] = 255;
+                    counter[piece6.b] = 255;
+                    counter[piece6.c] = 255;
+                    counter[piece6.d] = 255;
                 }
                 if (lastone == 7)
                 {
-                    counter[h.a] = 255;
-                    counter[h.b] = 255;
-                    counter[h.c] = 255;
-                    counter[h.d] = 255;
+                    counter[piece7.a] = 255;
+                    counter[piece7.b] = 255;
+                    counter[piece7.c] = 255;
+                    counter[piece7.d] = 255;
                 }
                 // Re-read the shared board after the pieces and the line checker have updated this
                 // frame.

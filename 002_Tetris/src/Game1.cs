@@ -22,14 +22,14 @@ namespace Tetris
         GraphicsDeviceManager graphics;
         SpriteBatch spriteBatch;
         LineChecker line;
-        block2 b;
-        block1 c;
-        block3 d;
-        block4 e;
-        block5 f;
-        block6 g;
+        block2 piece2;
+        block1 piece1;
+        block3 piece3;
+        block4 piece4;
+        block5 piece5;
+        block6 piece6;
         SpriteFont Nastaliq;
-        block7   h;
+        block7   piece7;
         Random blockchooser;
 
         float menuVolume = 1.0f;
@@ -93,10 +93,10 @@ namespace Tetris
             start = true;
             // A piece exists before the first frame, so Update always has a live piece to test for
             // freezing; it is disposed once the game actually starts.
-            b = new block2(this);
-            b.FreezeB = FreezedBlocks;
-            b.Speed = 35;
-            Components.Add(b);
+            piece2 = new block2(this);
+            piece2.FreezeB = FreezedBlocks;
+            piece2.Speed = 35;
+            Components.Add(piece2);
         }
 
         protected override void Initialize()
@@ -204,51 +204,51 @@ namespace Tetris
                         if (lastone == 1)
                         {
 
-                            b.isfreeze = true;
+                            piece2.isfreeze = true;
 
-                            FreezedBlocks = b.FreezeB;
+                            FreezedBlocks = piece2.FreezeB;
 
                         }
                         if (lastone == 2)
                         {
 
-                            c.isfreeze = true;
+                            piece1.isfreeze = true;
 
-                            FreezedBlocks = c.FreezeB;
+                            FreezedBlocks = piece1.FreezeB;
 
                         }
                         if (lastone == 3)
                         {
-                            d.isfreeze = true;
+                            piece3.isfreeze = true;
 
-                            FreezedBlocks = d.FreezeB;
+                            FreezedBlocks = piece3.FreezeB;
 
                         }
                         if (lastone == 4)
                         {
-                            e.isfreeze = true;
+                            piece4.isfreeze = true;
 
-                            FreezedBlocks = e.FreezeB;
+                            FreezedBlocks = piece4.FreezeB;
                         }
                         if (lastone == 5)
                         {
 
-                            f.isfreeze = true;
+                            piece5.isfreeze = true;
 
-                            FreezedBlocks = f.FreezeB;
+                            FreezedBlocks = piece5.FreezeB;
                         }
                         if (lastone == 6)
                         {
 
-                            g.isfreeze = true;
+                            piece6.isfreeze = true;
 
-                            FreezedBlocks = g.FreezeB;
+                            FreezedBlocks = piece6.FreezeB;
                         }
                         if (lastone == 7)
                         {
-                            h.isfreeze = true;
+                            piece7.isfreeze = true;
 
-                            FreezedBlocks = h.FreezeB;
+                            FreezedBlocks = piece7.FreezeB;
                         }
                         // Clears through whichever array FreezedBlocks now references, so a piece
                         // sharing that array sees the emptied board too.
@@ -295,7 +295,7 @@ namespace Tetris
                         BlocksColorR[i]=0;
                     }
                     GameStarted=true;
-                    b.Dispose();
+                    piece2.Dispose();
                 }
                 if (!soundBank.IsInUse)
                 {
@@ -329,77 +329,77 @@ namespace Tetris
 
                     }
                 }
-                // lastone records which piece field is active (1 = b, 2 = c, ... 7 = h); a landed
-                // active piece is disabled and removed, and a new one spawned from count.
-                if (lastone == 1 && b.isfreeze || lastone == 2 && c.isfreeze || lastone == 3 && d.isfreeze || lastone == 4 && e.isfreeze || lastone == 5 && f.isfreeze || lastone == 6 && g.isfreeze || lastone == 7 && h.isfreeze)
+                // lastone records which piece field is active (1 = piece2, 2 = piece1, ... 7 = piece7);
+                // a landed active piece is disabled and removed, and a new one spawned from count.
+                if (lastone == 1 && piece2.isfreeze || lastone == 2 && piece1.isfreeze || lastone == 3 && piece3.isfreeze || lastone == 4 && piece4.isfreeze || lastone == 5 && piece5.isfreeze || lastone == 6 && piece6.isfreeze || lastone == 7 && piece7.isfreeze)
                 {
-                    if (lastone == 1) { b.Enabled = false; Components.Remove(b); }
-                    if (lastone == 2) { c.Enabled = false; Components.Remove(c); }
-                    if (lastone == 3) { d.Enabled = false; Components.Remove(d); }
-                    if (lastone == 4) { e.Enabled = false; Components.Remove(e); }
-                    if (lastone == 5) { f.Enabled = false; Components.Remove(f); }
-                    if (lastone == 6) { g.Enabled = false; Components.Remove(g); }
-                    if (lastone == 7) { h.Enabled = false; Components.Remove(h); }
+                    if (lastone == 1) { piece2.Enabled = false; Components.Remove(piece2); }
+                    if (lastone == 2) { piece1.Enabled = false; Components.Remove(piece1); }
+                    if (lastone == 3) { piece3.Enabled = false; Components.Remove(piece3); }
+                    if (lastone == 4) { piece4.Enabled = false; Components.Remove(piece4); }
+                    if (lastone == 5) { piece5.Enabled = false; Components.Remove(piece5); }
+                    if (lastone == 6) { piece6.Enabled = false; Components.Remove(piece6); }
+                    if (lastone == 7) { piece7.Enabled = false; Components.Remove(piece7); }
 
                     FreezedBlocks = line.Blocks;
-                    // The count-to-field mapping is not in order: count 1 spawns c, 2 spawns d, 3
-                    // spawns b, and so on, setting lastone to match.
+                    // The count-to-field mapping is not in order: count 1 spawns piece1, 2 spawns
+                    // piece3, 3 spawns piece2, and so on, setting lastone to match.
                     if (count == 1)
                     {
-                        c = new block1(this);
-                        c.FreezeB = FreezedBlocks;
+                        piece1 = new block1(this);
+                        piece1.FreezeB = FreezedBlocks;
                         // Speed is the score rounded down to a multiple of 10, then halved: score
                         // 47 gives (47 - 7) / 2 = 20.
-                        c.Speed = (line.Score - (line.Score % 10)) / 2;
-                        Components.Add(c);
+                        piece1.Speed = (line.Score - (line.Score % 10)) / 2;
+                        Components.Add(piece1);
                         lastone = 2;
                     }
                     if (count == 3)
                     {
-                        b = new block2(this);
-                        b.FreezeB = FreezedBlocks;
-                        b.Speed = (line.Score - (line.Score % 10)) / 2;
-                        Components.Add(b);
+                        piece2 = new block2(this);
+                        piece2.FreezeB = FreezedBlocks;
+                        piece2.Speed = (line.Score - (line.Score % 10)) / 2;
+                        Components.Add(piece2);
                         lastone = 1;
                     }
                     if (count == 2)
                     {
-                        d = new block3(this);
-                        d.FreezeB = FreezedBlocks;
-                        d.Speed = (line.Score - (line.Score % 10)) / 2;
-                        Components.Add(d);
+                        piece3 = new block3(this);
+                        piece3.FreezeB = FreezedBlocks;
+                        piece3.Speed = (line.Score - (line.Score % 10)) / 2;
+                        Components.Add(piece3);
                         lastone = 3;
                     }
                     if (count == 4)
                     {
-                        e = new block4(this);
-                        e.FreezeB = FreezedBlocks;
-                        e.Speed = (line.Score - (line.Score % 10)) / 2;
-                        Components.Add(e);
+                        piece4 = new block4(this);
+                        piece4.FreezeB = FreezedBlocks;
+                        piece4.Speed = (line.Score - (line.Score % 10)) / 2;
+                        Components.Add(piece4);
                         lastone = 4;
                     }
                     if (count == 5)
                     {
-                        f = new block5(this);
-                        f.FreezeB = FreezedBlocks;
-                        f.Speed = (line.Score - (line.Score % 10)) / 2;
-                        Components.Add(f);
+                        piece5 = new block5(this);
+                        piece5.FreezeB = FreezedBlocks;
+                        piece5.Speed = (line.Score - (line.Score % 10)) / 2;
+                        Components.Add(piece5);
                         lastone = 5;
                     }
                     if (count == 6)
                     {
-                        g = new block6(this);
-                        g.FreezeB = FreezedBlocks;
-                        g.Speed = (line.Score - (line.Score % 10)) / 2;
-                        Components.Add(g);
+                        piece6 = new block6(this);
+                        piece6.FreezeB = FreezedBlocks;
+                        piece6.Speed = (line.Score - (line.Score % 10)) / 2;
+                        Components.Add(piece6);
                         lastone = 6;
                     }
                     if (count == 7)
                     {
-                        h = new block7(this);
-                        h.FreezeB = FreezedBlocks;
-                        h.Speed = (line.Score - (line.Score % 10)) / 2;
-                        Components.Add(h);
+                        piece7 = new block7(this);
+                        piece7.FreezeB = FreezedBlocks;
+                        piece7.Speed = (line.Score - (line.Score % 10)) / 2;
+                        Components.Add(piece7);
                         lastone = 7;
                     }
                     // Picks the piece that will come after this one; Draw shows it as the preview.
@@ -410,57 +410,57 @@ namespace Tetris
                 // counter, which is what Draw uses as alpha.
                 if (lastone == 1)
                 {
-                    counter[b.a] = 255;
-                    counter[b.b] = 255;
-                    counter[b.c] = 255;
-                    counter[b.d] = 255;
+                    counter[piece2.a] = 255;
+                    counter[piece2.b] = 255;
+                    counter[piece2.c] = 255;
+                    counter[piece2.d] = 255;
 
-                    BlocksColorR[b.a] = 255;
-                    BlocksColorR[b.b] = 255;
-                    BlocksColorR[b.c] = 255;
-                    BlocksColorR[b.d] = 255;
+                    BlocksColorR[piece2.a] = 255;
+                    BlocksColorR[piece2.b] = 255;
+                    BlocksColorR[piece2.c] = 255;
+                    BlocksColorR[piece2.d] = 255;
                 }
                 if (lastone == 2)
                 {
-                    counter[c.a] = 255;
-                    counter[c.b] = 255;
-                    counter[c.c] = 255;
-                    counter[c.d] = 255;
+                    counter[piece1.a] = 255;
+                    counter[piece1.b] = 255;
+                    counter[piece1.c] = 255;
+                    counter[piece1.d] = 255;
                 }
                 if (lastone == 3)
                 {
-                    counter[d.a] = 255;
-                    counter[d.b] = 255;
-                    counter[d.c] = 255;
-                    counter[d.d] = 255;
+                    counter[piece3.a] = 255;
+                    counter[piece3.b] = 255;
+                    counter[piece3.c] = 255;
+                    counter[piece3.d] = 255;
                 }
                 if (lastone == 4)
                 {
-                    counter[e.a] = 255;
-                    counter[e.b] = 255;
-                    counter[e.c] = 255;
-                    counter[e.d] = 255;
+                    counter[piece4.a] = 255;
+                    counter[piece4.b] = 255;
+                    counter[piece4.c] = 255;
+                    counter[piece4.d] = 255;
                 }
                 if (lastone == 5)
                 {
-                    counter[f.a] = 255;
-                    counter[f.b] = 255;
-                    counter[f.c] = 255;
-                    counter[f.d] = 255;
+                    counter[piece5.a] = 255;
+                    counter[piece5.b] = 255;
+                    counter[piece5.c] = 255;
+                    counter[piece5.d] = 255;
                 }
                 if (lastone == 6)
                 {
-                    counter[g.a] = 255;
-                    counter[g.b] = 255;
-                    counter[g.c] = 255;
-                    counter[g.d] = 255;
+                    counter[piece6.a] = 255;
+                    counter[piece6.b] = 255;
+                    counter[piece6.c] = 255;
+                    counter[piece6.d] = 255;
                 }
                 if (lastone == 7)
                 {
-                    counter[h.a] = 255;
-                    counter[h.b] = 255;
-                    counter[h.c] = 255;
-                    counter[h.d] = 255;
+                    counter[piece7.a] = 255;
+                    counter[piece7.b] = 255;
+                    counter[piece7.c] = 255;
+                    counter[piece7.d] = 255;
                 }
 
                 // Picks up LineChecker's array again in case it replaced or changed it during this
