@@ -250,8 +250,7 @@ namespace Tetris
                     RunningMenu = true;
                     // Escape returns to the menu and stops every Default-category sound, including
                     // the music.
-                    AudioCategory defaultCategory = engine.GetCategory("Default");
-                    defaultCategory.Stop(AudioStopOptions.AsAuthored);
+                    engine.GetCategory("Default").Stop(AudioStopOptions.AsAuthored);
                 }
                 for (int i = 0; i < 241; i++)
                 {
@@ -497,10 +496,10 @@ namespace Tetris
                 {
                     block = block + 1;
                     Color spriteColor = new Color(
-                        (byte)(255),
-                        (byte)(255),
-                        (byte)(255),
-                        (byte)(counter[block])
+                        255,
+                        255,
+                        255,
+                        counter[block]
                         );
                     Vector2 spritePosition = new Vector2(width * 31 + 326, height * 31 + 50);
                     spriteBatch.Draw(SpriteTexture, spritePosition, spriteColor);
@@ -569,10 +568,10 @@ namespace Tetris
                         nextblockdata[7] = 255;
                     }
                     Color spriteColor = new Color(
-                        (byte)(255),
-                        (byte)(255),
-                        (byte)(255),
-                        (byte)(nextblockdata[nextblock])
+                        255,
+                        255,
+                        255,
+                        nextblockdata[nextblock]
                         );
                     Vector2 spritePosition = new Vector2(i * 20 + 60, j * 20 + 50);
                     spriteBatch.Draw(NextBlockTexture, spritePosition, spriteColor);

@@ -77,7 +77,7 @@ namespace Tetris
                 // full cycle. Every branch checks its target cells before moving anything.
                 if (rotation == 0)
                 {
-                    if (c + 38 < (int)FreezeB.Length && FreezeB[c + 38] == 0 && FreezeB[d + 21] == 0 && FreezeB[b + 19] == 0)
+                    if (c + 38 < FreezeB.Length && FreezeB[c + 38] == 0 && FreezeB[d + 21] == 0 && FreezeB[b + 19] == 0)
                     {
                         timer3 = 0;
                         rotation++;

@@ -302,10 +302,9 @@ namespace Tetris
                     soundBank.PlayCue("music");
                 }
                 timer++;
-                KeyboardState k = Keyboard.GetState();
                 // Escape reopens the menu and stops the Default audio category; the music loop
                 // above starts it again.
-                if (k.IsKeyDown(Keys.Escape))
+                if (Keyboard.GetState().IsKeyDown(Keys.Escape))
                 {
                     RunningMenu = true;
                     engine.GetCategory("Default").Stop(AudioStopOptions.AsAuthored);
@@ -539,7 +538,7 @@ namespace Tetris
 
                     // j runs 1 to 240 in the same column-major order as the grid, and the cell's
                     // value becomes its alpha, so empty cells draw fully transparent.
-                    Color color =new Color(255,255,255,(byte)counter[j]);
+                    Color color =new Color(255,255,255,counter[j]);
                     // Cells sit 31 px apart, with the board's top-left corner at (326, 50).
                     Vector2 position = new Vector2((i * 31)+326, (z * 31)+50);
                     spriteBatch.Draw(SpriteTexture, position, color);
@@ -604,7 +603,7 @@ namespace Tetris
                          nextblockdata[8] = 255;
                          nextblockdata[7] = 255;
                      }
-                    Color color = new Color(255,255,255, (byte)nextblockdata[k]);
+                    Color color = new Color(255,255,255, nextblockdata[k]);
                     // Preview cells are 20 px apart, starting at (60, 50).
                     Vector2 position = new Vector2((i * 20) + 60, (z * 20) + 50);
                     spriteBatch.Draw(NextBlockTexture,position, color);
