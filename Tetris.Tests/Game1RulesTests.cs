@@ -23,7 +23,7 @@ namespace Tetris.Tests
             var kinds = new HashSet<System.Type>();
             for (int count = 1; count <= 7; count++)
             {
-                player.Set("count", count);
+                player.Set("nextPiece", count);
                 player.Frames(1);
                 int[] preview = Enumerable.Range(1, 16).Where(cell => player.Pixel(Player.PreviewCentre(cell)) == Player.BlockColor).ToArray();
                 player.Piece.isfreeze = true;

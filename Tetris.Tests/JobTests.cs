@@ -15,7 +15,7 @@ namespace Tetris.Tests
         static Player PlayStraightPiece()
         {
             var player = new Player().Open();
-            player.Set("count", 4);
+            player.Set("nextPiece", 4);
             player.Click(Player.NewGameTab);
             Assert.Equal(new[] { 101, 102, 103, 104 }, Bench.Cells(player.Piece));
             return player;

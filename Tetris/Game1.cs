@@ -29,7 +29,7 @@ namespace Tetris
         Random blockchooser;
         private float rot; 
         float xNavarP=0;
-        int count;
+        int nextPiece;
         bool start;
         string output;
         AudioEngine engine;
@@ -56,7 +56,7 @@ namespace Tetris
         /// Alpha per board cell as drawn: 0 is invisible and 255 is opaque. It is rebuilt every
         /// frame from the frozen cells plus the falling piece.
         /// </summary>
-        int[] counter = new int[241];                              //  مشخص میکند که هر خانه از تختهء بانی تتریس رنگی شده با خیر
+        int[] cellAlpha = new int[241];                              //  مشخص میکند که هر خانه از تختهء بانی تتریس رنگی شده با خیر
         /// <summary>
         /// Cells that are occupied by landed pieces are 255 and empty cells are 0. This same array
         /// instance is handed to the line checker and to every piece, so an in-place write through
@@ -108,7 +108,7 @@ namespace Tetris
             Components.Add(line);
             // Random.Next(1, 8) returns 1 to 7, one value per piece type. This is the queued next
             // piece and the one shown in the preview.
-            count = blockchooser.Next(1, 8);
+            nextPiece = blockchooser.Next(1, 8);
             base.Initialize();
         }
 
@@ -199,7 +199,7 @@ namespace Tetris
                         if (lastone == 7) { piece7.isfreeze = true; FreezedBlocks = piece7.FreezeB; }
                         for (int i = 0; i < 241; i++)
                         {
-                            counter[i] = 0;
+                            cellAlpha[i] = 0;
                             FreezedBlocks[i] = 0;
                             BlocksColorR[i] = 0;
                         }
@@ -229,7 +229,7 @@ namespace Tetris
                 {
                     for (int i = 0; i < 241; i++)
                     {
-                        counter[i] = 0;
+                        cellAlpha[i] = 0;
                         FreezedBlocks[i] = 0;
                         BlocksColorR[i] = 0;
                     }
@@ -264,12 +264,12 @@ namespace Tetris
 
                     if (FreezedBlocks[countlayer] == 0)             //  در صورتی که من مقدار نگیرم چیزی داخلی ان در نظر نمی گیرد
                     {
-                        counter[countlayer] = 0;
+                        cellAlpha[countlayer] = 0;
                     }
                     else
                     {
                         BlocksColorR[countlayer] = 255;
-                        counter[countlayer] = 255;
+                        cellAlpha[countlayer] = 255;
                     }
                 }
 
@@ -294,10 +294,10 @@ namespace Tetris
                     // Picks up any rows the line checker has removed before the new piece takes
                     // the board.
                     FreezedBlocks = line.Blocks;
-                    // The mapping of count to piece class is not in order: 1 gives block1, 2 gives
-                    // block3 and 3 gives block2. The preview shapes in Draw follow count, not the
-                    // class number.
-                    if (count == 1)
+                    // The mapping of nextPiece to piece class is not in order: 1 gives block1, 2
+                    // gives block3 and 3 gives block2. The preview shapes in Draw follow nextPiece,
+                    // not the class number.
+                    if (nextPiece == 1)
                     {
                         piece1 = new block1(this);
                         piece1.FreezeB = FreezedBlocks;
@@ -307,7 +307,7 @@ namespace Tetris
                         Components.Add(piece1);
                         lastone = 2;
                     }
-                    if (count == 3)
+                    if (nextPiece == 3)
                     {
                         piece2 = new block2(this);
                         piece2.FreezeB = FreezedBlocks;
@@ -315,7 +315,7 @@ namespace Tetris
                         Components.Add(piece2);
                         lastone = 1;
                     }
-                    if (count == 2)
+                    if (nextPiece == 2)
                     {
                         piece3 = new block3(this);
                         piece3.FreezeB = FreezedBlocks;
@@ -323,7 +323,7 @@ namespace Tetris
                         Components.Add(piece3);
                         lastone = 3;
                     }
-                    if (count == 4)
+                    if (nextPiece == 4)
                     {
                         piece4 = new block4(this);
                         piece4.FreezeB = FreezedBlocks;
@@ -331,7 +331,7 @@ namespace Tetris
                         Components.Add(piece4);
                         lastone = 4;
                     }
-                    if (count == 5)
+                    if (nextPiece == 5)
                     {
                         piece5 = new block5(this);
                         piece5.FreezeB = FreezedBlocks;
@@ -339,7 +339,7 @@ namespace Tetris
                         Components.Add(piece5);
                         lastone = 5;
                     }
-                    if (count == 6)
+                    if (nextPiece == 6)
                     {
                         piece6 = new block6(this);
                         piece6.FreezeB = FreezedBlocks;
@@ -347,7 +347,7 @@ namespace Tetris
                         Components.Add(piece6);
                         lastone = 6;
                     }
-                    if (count == 7)
+                    if (nextPiece == 7)
                     {
                         piece7 = new block7(this);
                         piece7.FreezeB = FreezedBlocks;
@@ -356,17 +356,17 @@ namespace Tetris
                         lastone = 7;
                     }
                     // Draw the following piece now so the preview always shows what spawns next.
-                    count = blockchooser.Next(1, 8);
+                    nextPiece = blockchooser.Next(1, 8);
                 }
 
                 // Stamp the four cells of the falling piece so it is drawn on top of the frozen
                 // cells.
                 if (lastone == 1)
                 {
-                    counter[piece2.a] = 255;
-                    counter[piece2.b] = 255;
-                    counter[piece2.c] = 255;
-                    counter[piece2.d] = 255;
+                    cellAlpha[piece2.a] = 255;
+                    cellAlpha[piece2.b] = 255;
+                    cellAlpha[piece2.c] = 255;
+                    cellAlpha[piece2.d] = 255;
                     BlocksColorR[piece2.a] = 255;
                     BlocksColorR[piece2.b] = 255;
                     BlocksColorR[piece2.c] = 255;
@@ -375,45 +375,45 @@ namespace Tetris
 
                 if (lastone == 2)
                 {
-                    counter[piece1.a] = 255;
-                    counter[piece1.b] = 255;
-                    counter[piece1.c] = 255;
-                    counter[piece1.d] = 255;
+                    cellAlpha[piece1.a] = 255;
+                    cellAlpha[piece1.b] = 255;
+                    cellAlpha[piece1.c] = 255;
+                    cellAlpha[piece1.d] = 255;
                 }
                 if (lastone == 3)
                 {
-                    counter[piece3.a] = 255;
-                    counter[piece3.b] = 255;
-                    counter[piece3.c] = 255;
-                    counter[piece3.d] = 255;
+                    cellAlpha[piece3.a] = 255;
+                    cellAlpha[piece3.b] = 255;
+                    cellAlpha[piece3.c] = 255;
+                    cellAlpha[piece3.d] = 255;
                 }
                 if (lastone == 4)
                 {
-                    counter[piece4.a] = 255;
-                    counter[piece4.b] = 255;
-                    counter[piece4.c] = 255;
-                    counter[piece4.d] = 255;
+                    cellAlpha[piece4.a] = 255;
+                    cellAlpha[piece4.b] = 255;
+                    cellAlpha[piece4.c] = 255;
+                    cellAlpha[piece4.d] = 255;
                 }
                 if (lastone == 5)
                 {
-                    counter[piece5.a] = 255;
-                    counter[piece5.b] = 255;
-                    counter[piece5.c] = 255;
-                    counter[piece5.d] = 255;
+                    cellAlpha[piece5.a] = 255;
+                    cellAlpha[piece5.b] = 255;
+                    cellAlpha[piece5.c] = 255;
+                    cellAlpha[piece5.d] = 255;
                 }
                 if (lastone == 6)
                 {
-                    counter[piece6.a] = 255;
-                    counter[piece6.b] = 255;
-                    counter[piece6.c] = 255;
-                    counter[piece6.d] = 255;
+                    cellAlpha[piece6.a] = 255;
+                    cellAlpha[piece6.b] = 255;
+                    cellAlpha[piece6.c] = 255;
+                    cellAlpha[piece6.d] = 255;
                 }
                 if (lastone == 7)
                 {
-                    counter[piece7.a] = 255;
-                    counter[piece7.b] = 255;
-                    counter[piece7.c] = 255;
-                    counter[piece7.d] = 255;
+                    cellAlpha[piece7.a] = 255;
+                    cellAlpha[piece7.b] = 255;
+                    cellAlpha[piece7.c] = 255;
+                    cellAlpha[piece7.d] = 255;
                 }
                 // Re-read the shared board after the pieces and the line checker have updated this
                 // frame.
@@ -499,7 +499,7 @@ namespace Tetris
                         255,
                         255,
                         255,
-                        counter[block]
+                        cellAlpha[block]
                         );
                     Vector2 spritePosition = new Vector2(width * 31 + 326, height * 31 + 50);
                     spriteBatch.Draw(SpriteTexture, spritePosition, spriteColor);
@@ -514,21 +514,21 @@ namespace Tetris
                     // به نمایش در اوردن بلاک بعد در بالاترین سمت چپ صفحه
 
                     nextblockdata[nextblock] = 0;
-                    if (count == 7)
+                    if (nextPiece == 7)
                     {
                         nextblockdata[11] = 255;
                         nextblockdata[10] = 255;
                         nextblockdata[7] = 255;
                         nextblockdata[8] = 255;
                     }
-                    if (count == 1)
+                    if (nextPiece == 1)
                     {
                         nextblockdata[6] = 255;
                         nextblockdata[10] = 255;
                         nextblockdata[11] = 255;
                         nextblockdata[12] = 255;
                     }
-                    if (count == 5)
+                    if (nextPiece == 5)
                     {
                         nextblockdata[7] = 255;
                         nextblockdata[11] = 255;
@@ -537,14 +537,14 @@ namespace Tetris
                     }
 
 
-                    if (count == 2)
+                    if (nextPiece == 2)
                     {
                         nextblockdata[14] = 255;
                         nextblockdata[10] = 255;
                         nextblockdata[11] = 255;
                         nextblockdata[12] = 255;
                     }
-                    if (count == 6)
+                    if (nextPiece == 6)
                     {
                         nextblockdata[15] = 255;
                         nextblockdata[16] = 255;
@@ -552,7 +552,7 @@ namespace Tetris
                         nextblockdata[10] = 255;
                     }
 
-                    if (count == 4)
+                    if (nextPiece == 4)
                     {
                         nextblockdata[12] = 255;
                         nextblockdata[9] = 255;
@@ -560,7 +560,7 @@ namespace Tetris
                         nextblockdata[10] = 255;
                     }
 
-                    if (count == 3)
+                    if (nextPiece == 3)
                     {
                         nextblockdata[12] = 255;
                         nextblockdata[11] = 255;

@@ -24,7 +24,7 @@ namespace Tetris
         /// </summary>
         int x = 6, y = 1;
         public int rotation = 0;
-        public int[] counter = new int[241];
+        public int[] cellAlpha = new int[241];
         /// <summary>
         /// Occupancy map of the whole board. A cell is 0 when empty and 255 when a locked cell sits
         /// there. The array is sized 241 so that index 240, the last cell of the last column, is

@@ -18,7 +18,7 @@ namespace Tetris
         public int Speed;
         int timer;
         int timer2;
-        public int[] counter = new int[241];           //  این آرایه مقآدیر رنگی شدن بلاک در تختهء اولیهء بازی را مشخص می کند
+        public int[] cellAlpha = new int[241];           //  این آرایه مقآدیر رنگی شدن بلاک در تختهء اولیهء بازی را مشخص می کند
         /// <summary>
         /// This is replaced by Game1 with the shared board array, so writes here mark cells on the
         /// real board.

@@ -11,7 +11,7 @@ namespace Tetris
         public int Speed = 0;
         int x = 6; int y = 1;
         //To calc the distance in the block:
-        public int[] counter = new int[12 * 20 + 1];
+        public int[] cellAlpha = new int[12 * 20 + 1];
         public int[] FreezeB = new int[12 * 20 + 1];
         public bool isfreeze = true; //tell us when the block is freeze.
         public int r = 255;

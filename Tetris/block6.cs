@@ -20,7 +20,7 @@ namespace Tetris
         int timer3 = 0;
         int x = 6, y = 1;
         public int r = 255;
-        public int[] counter = new int[241];
+        public int[] cellAlpha = new int[241];
         public int[] FreezeB = new int[241];
         public bool isfreeze = true;
         public int a, b, c, d;

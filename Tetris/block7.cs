@@ -19,7 +19,7 @@ namespace Tetris
         int timer2 = 0;
         int timer3 = 0;
         int x = 6, y = 1;
-        public int[] counter = new int[241];
+        public int[] cellAlpha = new int[241];
         public int[] FreezeB = new int[241];
         public bool isfreeze = true;
         public int Speed = 0;

@@ -40,7 +40,7 @@ namespace Tetris
         bool NewOrContinue = true;
         bool GameStarted = false;
         public int Score = 0;
-        int     count;
+        int     nextPiece;
         string  output;
         int timer = 0;
         Vector2 navarLpos = new Vector2(180, 0);
@@ -49,7 +49,7 @@ namespace Tetris
         /// Preview cells are indexed 1 to 16 in a 4x4 layout; slot 0 is never written by Draw.
         /// </summary>
         int[] nextblockdata = new int[17];
-        int[] counter = new int[241];
+        int[] cellAlpha = new int[241];
         /// <summary>
         /// Grid of 12 columns by 20 rows, one cell per index: column i, row z maps to i*20 + z + 1,
         /// so valid cells are 1 to 240 and slot 0 is spare.
@@ -109,7 +109,7 @@ namespace Tetris
             Components.Add(line);
             // Random.Next(1, 8) returns 1 to 7, one value per piece type; this is the piece shown
             // in the preview and spawned next.
-            count = blockchooser.Next(1, 8);
+            nextPiece = blockchooser.Next(1, 8);
             
             
             base.Initialize();
@@ -254,7 +254,7 @@ namespace Tetris
                         // sharing that array sees the emptied board too.
                         for (int i = 0; i < 241; i++)
                         {
-                            counter[i] = 0;
+                            cellAlpha[i] = 0;
                             FreezedBlocks[i] = 0;
                             BlocksColorR[i] = 0;
                         }
@@ -290,7 +290,7 @@ namespace Tetris
                     // initial piece created in the constructor.
                     for (int i = 0; i < 241; i++)
                     {
-                        counter[i]=0;
+                        cellAlpha[i]=0;
                         FreezedBlocks[i]=0;
                         BlocksColorR[i]=0;
                     }
@@ -309,7 +309,7 @@ namespace Tetris
                     RunningMenu = true;
                     engine.GetCategory("Default").Stop(AudioStopOptions.AsAuthored);
                 }
-                // counter and BlocksColorR are rebuilt every frame from the frozen grid, then the
+                // cellAlpha and BlocksColorR are rebuilt every frame from the frozen grid, then the
                 // moving piece's cells are added on top.
                 for (int i = 0; i < 241; i++)
                 {
@@ -319,17 +319,18 @@ namespace Tetris
                 {
                     if (FreezedBlocks[i] == 0)
                     {
-                        counter[i] = 0;
+                        cellAlpha[i] = 0;
                     }
                     else
                     {
                         BlocksColorR[i] = 255;
-                        counter[i] = 255;
+                        cellAlpha[i] = 255;
 
                     }
                 }
-                // lastone records which piece field is active (1 = piece2, 2 = piece1, ... 7 = piece7);
-                // a landed active piece is disabled and removed, and a new one spawned from count.
+                // lastone records which piece field is active (1 = piece2, 2 = piece1, ... 7 =
+                // piece7); a landed active piece is disabled and removed, and a new one spawned from
+                // nextPiece.
                 if (lastone == 1 && piece2.isfreeze || lastone == 2 && piece1.isfreeze || lastone == 3 && piece3.isfreeze || lastone == 4 && piece4.isfreeze || lastone == 5 && piece5.isfreeze || lastone == 6 && piece6.isfreeze || lastone == 7 && piece7.isfreeze)
                 {
                     if (lastone == 1) { piece2.Enabled = false; Components.Remove(piece2); }
@@ -341,9 +342,9 @@ namespace Tetris
                     if (lastone == 7) { piece7.Enabled = false; Components.Remove(piece7); }
 
                     FreezedBlocks = line.Blocks;
-                    // The count-to-field mapping is not in order: count 1 spawns piece1, 2 spawns
-                    // piece3, 3 spawns piece2, and so on, setting lastone to match.
-                    if (count == 1)
+                    // The nextPiece-to-field mapping is not in order: nextPiece 1 spawns piece1, 2
+                    // spawns piece3, 3 spawns piece2, and so on, setting lastone to match.
+                    if (nextPiece == 1)
                     {
                         piece1 = new block1(this);
                         piece1.FreezeB = FreezedBlocks;
@@ -353,7 +354,7 @@ namespace Tetris
                         Components.Add(piece1);
                         lastone = 2;
                     }
-                    if (count == 3)
+                    if (nextPiece == 3)
                     {
                         piece2 = new block2(this);
                         piece2.FreezeB = FreezedBlocks;
@@ -361,7 +362,7 @@ namespace Tetris
                         Components.Add(piece2);
                         lastone = 1;
                     }
-                    if (count == 2)
+                    if (nextPiece == 2)
                     {
                         piece3 = new block3(this);
                         piece3.FreezeB = FreezedBlocks;
@@ -369,7 +370,7 @@ namespace Tetris
                         Components.Add(piece3);
                         lastone = 3;
                     }
-                    if (count == 4)
+                    if (nextPiece == 4)
                     {
                         piece4 = new block4(this);
                         piece4.FreezeB = FreezedBlocks;
@@ -377,7 +378,7 @@ namespace Tetris
                         Components.Add(piece4);
                         lastone = 4;
                     }
-                    if (count == 5)
+                    if (nextPiece == 5)
                     {
                         piece5 = new block5(this);
                         piece5.FreezeB = FreezedBlocks;
@@ -385,7 +386,7 @@ namespace Tetris
                         Components.Add(piece5);
                         lastone = 5;
                     }
-                    if (count == 6)
+                    if (nextPiece == 6)
                     {
                         piece6 = new block6(this);
                         piece6.FreezeB = FreezedBlocks;
@@ -393,7 +394,7 @@ namespace Tetris
                         Components.Add(piece6);
                         lastone = 6;
                     }
-                    if (count == 7)
+                    if (nextPiece == 7)
                     {
                         piece7 = new block7(this);
                         piece7.FreezeB = FreezedBlocks;
@@ -402,17 +403,17 @@ namespace Tetris
                         lastone = 7;
                     }
                     // Picks the piece that will come after this one; Draw shows it as the preview.
-                    count = blockchooser.Next(1, 8);
+                    nextPiece = blockchooser.Next(1, 8);
                 }
 
                 // Only piece type 1 also sets BlocksColorR for its cells; the others mark only
-                // counter, which is what Draw uses as alpha.
+                // cellAlpha, which is what Draw uses as alpha.
                 if (lastone == 1)
                 {
-                    counter[piece2.a] = 255;
-                    counter[piece2.b] = 255;
-                    counter[piece2.c] = 255;
-                    counter[piece2.d] = 255;
+                    cellAlpha[piece2.a] = 255;
+                    cellAlpha[piece2.b] = 255;
+                    cellAlpha[piece2.c] = 255;
+                    cellAlpha[piece2.d] = 255;
 
                     BlocksColorR[piece2.a] = 255;
                     BlocksColorR[piece2.b] = 255;
@@ -421,45 +422,45 @@ namespace Tetris
                 }
                 if (lastone == 2)
                 {
-                    counter[piece1.a] = 255;
-                    counter[piece1.b] = 255;
-                    counter[piece1.c] = 255;
-                    counter[piece1.d] = 255;
+                    cellAlpha[piece1.a] = 255;
+                    cellAlpha[piece1.b] = 255;
+                    cellAlpha[piece1.c] = 255;
+                    cellAlpha[piece1.d] = 255;
                 }
                 if (lastone == 3)
                 {
-                    counter[piece3.a] = 255;
-                    counter[piece3.b] = 255;
-                    counter[piece3.c] = 255;
-                    counter[piece3.d] = 255;
+                    cellAlpha[piece3.a] = 255;
+                    cellAlpha[piece3.b] = 255;
+                    cellAlpha[piece3.c] = 255;
+                    cellAlpha[piece3.d] = 255;
                 }
                 if (lastone == 4)
                 {
-                    counter[piece4.a] = 255;
-                    counter[piece4.b] = 255;
-                    counter[piece4.c] = 255;
-                    counter[piece4.d] = 255;
+                    cellAlpha[piece4.a] = 255;
+                    cellAlpha[piece4.b] = 255;
+                    cellAlpha[piece4.c] = 255;
+                    cellAlpha[piece4.d] = 255;
                 }
                 if (lastone == 5)
                 {
-                    counter[piece5.a] = 255;
-                    counter[piece5.b] = 255;
-                    counter[piece5.c] = 255;
-                    counter[piece5.d] = 255;
+                    cellAlpha[piece5.a] = 255;
+                    cellAlpha[piece5.b] = 255;
+                    cellAlpha[piece5.c] = 255;
+                    cellAlpha[piece5.d] = 255;
                 }
                 if (lastone == 6)
                 {
-                    counter[piece6.a] = 255;
-                    counter[piece6.b] = 255;
-                    counter[piece6.c] = 255;
-                    counter[piece6.d] = 255;
+                    cellAlpha[piece6.a] = 255;
+                    cellAlpha[piece6.b] = 255;
+                    cellAlpha[piece6.c] = 255;
+                    cellAlpha[piece6.d] = 255;
                 }
                 if (lastone == 7)
                 {
-                    counter[piece7.a] = 255;
-                    counter[piece7.b] = 255;
-                    counter[piece7.c] = 255;
-                    counter[piece7.d] = 255;
+                    cellAlpha[piece7.a] = 255;
+                    cellAlpha[piece7.b] = 255;
+                    cellAlpha[piece7.c] = 255;
+                    cellAlpha[piece7.d] = 255;
                 }
 
                 // Picks up LineChecker's array again in case it replaced or changed it during this
@@ -538,7 +539,7 @@ namespace Tetris
 
                     // j runs 1 to 240 in the same column-major order as the grid, and the cell's
                     // value becomes its alpha, so empty cells draw fully transparent.
-                    Color color =new Color(255,255,255,counter[j]);
+                    Color color =new Color(255,255,255,cellAlpha[j]);
                     // Cells sit 31 px apart, with the board's top-left corner at (326, 50).
                     Vector2 position = new Vector2((i * 31)+326, (z * 31)+50);
                     spriteBatch.Draw(SpriteTexture, position, color);
@@ -554,49 +555,49 @@ namespace Tetris
                      // Each preview cell is cleared and then refilled from the shape of the next
                      // piece type, so cells from the previous preview are wiped.
                      nextblockdata[k]=0;
-                     if (count == 7)
+                     if (nextPiece == 7)
                      {
                          nextblockdata[11] = 255;
                          nextblockdata[10] = 255;
                          nextblockdata[7] = 255;
                          nextblockdata[8] = 255;
                      }
-                     if (count == 1)
+                     if (nextPiece == 1)
                      {
                          nextblockdata[6] = 255;
                          nextblockdata[10] = 255;
                          nextblockdata[11] = 255;
                          nextblockdata[12] = 255;
                      }
-                     if (count == 5)
+                     if (nextPiece == 5)
                      {
                          nextblockdata[7] = 255;
                          nextblockdata[11] = 255;
                          nextblockdata[15] = 255;
                          nextblockdata[10] = 255;
                      }
-                     if (count == 2)
+                     if (nextPiece == 2)
                      {
                          nextblockdata[14] = 255;
                          nextblockdata[10] = 255;
                          nextblockdata[11] = 255;
                          nextblockdata[12] = 255;
                      }
-                     if (count == 6)
+                     if (nextPiece == 6)
                      {
                          nextblockdata[15] = 255;
                          nextblockdata[16] = 255;
                          nextblockdata[11] = 255;
                          nextblockdata[10] = 255;
                      }
-                     if (count == 4)
+                     if (nextPiece == 4)
                      {
                          nextblockdata[12] = 255;
                          nextblockdata[9] = 255;
                          nextblockdata[11] = 255;
                          nextblockdata[10] = 255;
                      }
-                     if (count == 3)
+                     if (nextPiece == 3)
                      {
                          nextblockdata[12] = 255;
                          nextblockdata[11] = 255;

@@ -11,7 +11,7 @@ namespace Tetris
     {
         KeyboardState k1, k2;
         int x = 6, y = 1,timer=0,timer2=0,timer3=0;
-        public int[] counter = new int[241];
+        public int[] cellAlpha = new int[241];
         public int[] FreezeB = new int[241];
         public bool isfreeze = true;
         public int rotation = 0;

@@ -21,7 +21,7 @@ namespace Tetris
         /// Piece spawn position; with x = 6, y = 1 the first frame gives a = 5*12 + 2*20 + 1 = 101.
         /// </summary>
         int x = 6, y = 1, timer = 0, timer2 = 0;
-        public int[] counter = new int[241];
+        public int[] cellAlpha = new int[241];
         public int[] FreezeB = new int[241];
         /// <summary>
         /// Starts true so a piece not yet initialized already counts as landed; Initialize clears

@@ -22,7 +22,7 @@ namespace Tetris
         private int timer = 0;
         private int timer2 = 0;
         private int timer3 = 0;
-        public int[] counter = new int[241];
+        public int[] cellAlpha = new int[241];
         public int[] FreezeB= new int[241];
         public bool isfreeze = true;
         public int rotation = 0;

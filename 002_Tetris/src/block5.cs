@@ -27,7 +27,7 @@ namespace Tetris
         /// 241 slots hold indices 0 to 240. Every neighbour lookup below is bounded so it stays
         /// inside that range.
         /// </summary>
-        public int[] counter = new int[241];
+        public int[] cellAlpha = new int[241];
         public int[] FreezeB= new int[241];
         public bool isfreeze = true;
         public int rotation = 0;
