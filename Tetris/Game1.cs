@@ -40,7 +40,7 @@ namespace Tetris
         Texture2D NavarL, NavarR, Menu, MenuTab;
         Vector2 navarLpos = new Vector2(180, 0);
 
-        bool Dingbool, Dingbool2, Creditshow;
+        bool NewGameDing, ExitDing, Creditshow;
         /// <summary>
         /// Next-piece preview is a 4x4 grid using entries 1 to 16, laid out column by column the
         /// same way as the board: cell = column * 4 + row + 1.
@@ -50,7 +50,7 @@ namespace Tetris
         MouseState ms;
         Texture2D SpriteTexture;
         Texture2D NextBlockTexture;
-        Texture2D BG, NextB, NextB2, NavarP, BackCircle,cr, Credit;
+        Texture2D BG, NextB, NextB2, NavarP, BackCircle,Cursor, Credit;
         int timer;
         /// <summary>
         /// Alpha per board cell as drawn: 0 is invisible and 255 is opaque. It is rebuilt every
@@ -129,7 +129,7 @@ namespace Tetris
             BackCircle = Content.Load<Texture2D>("textures//Back");
             MenuTab = Content.Load<Texture2D>("textures//MenuTab");
             Nastaliq = Content.Load<SpriteFont>(@"textures//Nastaliq");
-            cr = Content.Load<Texture2D>("textures//cr");
+            Cursor = Content.Load<Texture2D>("textures//cr");
             Credit = Content.Load<Texture2D>("textures/Credites");
             
             
@@ -174,12 +174,12 @@ namespace Tetris
                 }
                 if (ms.X > 370 && ms.X < 614 && ms.Y > 270 && ms.Y < 351)
                 {
-                    // Dingbool is rearmed only when the cursor leaves the box, so the hover sound
-                    // plays once per entry rather than every frame.
-                    if (Dingbool)
+                    // NewGameDing is rearmed only when the cursor leaves the box, so the hover
+                    // sound plays once per entry rather than every frame.
+                    if (NewGameDing)
                     {
                         soundBank.PlayCue("ding");
-                        Dingbool = false;
+                        NewGameDing = false;
                     }
                     if (ms.LeftButton == ButtonState.Pressed)
                     {
@@ -205,20 +205,20 @@ namespace Tetris
                         }
                     }
                 }
-                else { Dingbool = true; }
+                else { NewGameDing = true; }
                 if (ms.X > 370 && ms.X < 614 && ms.Y > 430 && ms.Y < 511)
                 {
-                    if (Dingbool2)
+                    if (ExitDing)
                     {
                         soundBank.PlayCue("ding");
-                        Dingbool2 = false;
+                        ExitDing = false;
                     }
                     if (ms.LeftButton == ButtonState.Pressed)
                     {
                         Exit();
                     }
                 }
-                else { Dingbool2 = true; }
+                else { ExitDing = true; }
 
             }
             // Gameplay runs only when the menu is closed. The first pass of each session wipes the
@@ -487,12 +487,12 @@ namespace Tetris
 
             // این فور هم رنگ ها هم جایگاه بلاک ها را در در تختهء اولیهء برنامه مشخص می کند
 
-            int width, height;
-            // Width is the outer loop, so block = width * 20 + height + 1 matches the column-major
+            int column, row;
+            // Columns are the outer loop, so block = column * 20 + row + 1 matches the column-major
             // board layout. Each cell is 31 pixels from (326, 50).
-            for (width = 0; width < 12; width = width + 1)
+            for (column = 0; column < 12; column = column + 1)
             {
-                for (height = 0; height < 20; height = height + 1)
+                for (row = 0; row < 20; row = row + 1)
                 {
                     block = block + 1;
                     Color spriteColor = new Color(
@@ -501,7 +501,7 @@ namespace Tetris
                         255,
                         cellAlpha[block]
                         );
-                    Vector2 spritePosition = new Vector2(width * 31 + 326, height * 31 + 50);
+                    Vector2 spritePosition = new Vector2(column * 31 + 326, row * 31 + 50);
                     spriteBatch.Draw(SpriteTexture, spritePosition, spriteColor);
                 }
             }
@@ -637,7 +637,7 @@ namespace Tetris
             }
              // The cursor gets its own batch and comes last, so it is drawn above the menu.
              spriteBatch.Begin();
-             spriteBatch.Draw(cr, new Vector2(ms.X, ms.Y), Color.Gold);
+             spriteBatch.Draw(Cursor, new Vector2(ms.X, ms.Y), Color.Gold);
              spriteBatch.End();
             base.Draw(gameTime);
          }

@@ -67,11 +67,11 @@ namespace Tetris
         Texture2D NextB2;
         Texture2D NavarP;
         Texture2D BackCircle;
-        Texture2D cr;
+        Texture2D Cursor;
         Texture2D Credit;
         bool start=false;
-        bool Dingbool=false;
-        bool Dingbool2=false;
+        bool NewGameDing=false;
+        bool ExitDing=false;
         public Game1()
         {
             // This LineChecker is replaced in Initialize, and only the second instance is added to
@@ -132,7 +132,7 @@ namespace Tetris
             BackCircle = Content.Load<Texture2D>("textures//Back");
             MenuTab = Content.Load<Texture2D>("textures//MenuTab");
             Nastaliq = Content.Load<SpriteFont>("textures//Nastaliq");
-            cr = Content.Load<Texture2D>("textures//cr");
+            Cursor = Content.Load<Texture2D>("textures//cr");
             Credit = Content.Load<Texture2D>("textures/Credites");
           
 
@@ -187,12 +187,12 @@ namespace Tetris
                 }
                 if (ms.X > 370 && ms.X < 614 && ms.Y > 270 && ms.Y < 351)
                 {
-                    // Dingbool is set again each frame the mouse is outside this tab, so the ding
-                    // plays once per hover instead of every frame.
-                    if (Dingbool)
+                    // NewGameDing is set again each frame the mouse is outside this tab, so the
+                    // ding plays once per hover instead of every frame.
+                    if (NewGameDing)
                     {
                         soundBank.PlayCue("ding");
-                        Dingbool = false;
+                        NewGameDing = false;
                     }
                     if (ms.LeftButton == ButtonState.Pressed)
                     {
@@ -262,14 +262,14 @@ namespace Tetris
                 }
                 else
                 {
-                    Dingbool = true;                   
+                    NewGameDing = true;                   
                 }
                 if (ms.X > 370 && ms.X < 614 && ms.Y > 430 && ms.Y < 511)
                 {
-                    if (Dingbool2)
+                    if (ExitDing)
                     {
                         soundBank.PlayCue("ding");
-                        Dingbool2 = false;
+                        ExitDing = false;
                     }
                     if (ms.LeftButton == ButtonState.Pressed)
                     {
@@ -278,7 +278,7 @@ namespace Tetris
                 }
                 else
                 {
-                    Dingbool2 = true;
+                    ExitDing = true;
                 }
 
             }
@@ -499,10 +499,10 @@ namespace Tetris
             GraphicsDevice.Clear(Color.Wheat);
             int j=0;
             int k=0;
-            Rectangle Level = new Rectangle(850,750,300,300);
-            Rectangle Level2 = new Rectangle(150, 750, 300, 300);
-            Rectangle Level3 = new Rectangle(110,100,300,300);
-            Rectangle Level4 = new Rectangle(900, 100, 300, 300);
+            Rectangle SpriteRec = new Rectangle(850,750,300,300);
+            Rectangle SecondSpriteRec = new Rectangle(150, 750, 300, 300);
+            Rectangle ThirdSpriteRec = new Rectangle(110,100,300,300);
+            Rectangle FourthSpriteRec = new Rectangle(900, 100, 300, 300);
             spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.NonPremultiplied);
             spriteBatch.Draw(BG, new Vector2(190, 0), Color.White);
 
@@ -524,10 +524,10 @@ namespace Tetris
 
             // Each Draw rotates by rot, which grows by 0.0005 rad a frame; the origin (150, 150)
             // is the centre of the 300x300 rectangle.
-            spriteBatch.Draw(NextB,Level,null,Color.Wheat,rot, new Vector2(150, 150),SpriteEffects.None,0);
-            spriteBatch.Draw(NextB, Level2, null, Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
-            spriteBatch.Draw(NextB2, Level3, null, Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
-            spriteBatch.Draw(NextB2, Level4, null, Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
+            spriteBatch.Draw(NextB,SpriteRec,null,Color.Wheat,rot, new Vector2(150, 150),SpriteEffects.None,0);
+            spriteBatch.Draw(NextB, SecondSpriteRec, null, Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
+            spriteBatch.Draw(NextB2, ThirdSpriteRec, null, Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
+            spriteBatch.Draw(NextB2, FourthSpriteRec, null, Color.Wheat, -rot, new Vector2(150, 150), SpriteEffects.None, 0);
             for (int i = 0; i < 12; i++)
             {
                 
@@ -613,12 +613,12 @@ namespace Tetris
 
                 }
             }
-            Vector2 Player2Position = new Vector2(900, 100);
+            Vector2 fontPos = new Vector2(900, 100);
             // The score shown is LineChecker's; Game1.Score is only reset here and never
             // displayed.
             output = line.Score.ToString();
-            Vector2 Player2Origin = Nastaliq.MeasureString(output) / 2;
-            spriteBatch.DrawString(Nastaliq, output, Player2Position,Color.Red,0f,Player2Origin, 1f, SpriteEffects.None, 1.0f);
+            Vector2 FontOrigin = Nastaliq.MeasureString(output) / 2;
+            spriteBatch.DrawString(Nastaliq, output, fontPos,Color.Red,0f,FontOrigin, 1f, SpriteEffects.None, 1.0f);
 
 
             
@@ -682,7 +682,7 @@ namespace Tetris
             // The cursor is drawn last, in its own batch, so it stays above the board and the
             // menu.
             spriteBatch.Begin();
-            spriteBatch.Draw(cr, new Vector2(ms.X, ms.Y), Color.Gold);
+            spriteBatch.Draw(Cursor, new Vector2(ms.X, ms.Y), Color.Gold);
 
             spriteBatch.End();
             base.Draw(gameTime);
