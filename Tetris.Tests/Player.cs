@@ -36,10 +36,17 @@ namespace Tetris.Tests
 
         /// <summary>
         /// MonoGame closes OpenAL when a game is disposed but keeps its note that sound is set up,
-        /// so the next game in this process would have none: let it open OpenAL again.
+        /// so the next game in this process would have none: let it open OpenAL again. Its static
+        /// pool keeps the last game's sound instances, and a collected one stops its source number
+        /// on whatever device is open by then: drop them and finalize them while none is open.
         /// </summary>
         public static void FreshSound()
         {
+            var pool = typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.SoundEffectInstancePool");
+            foreach (var list in new[] { "_playingInstances", "_pooledInstances" })
+                ((System.Collections.IList)pool.GetField(list, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
             var state = typeof(SoundEffect).GetField("_systemState", BindingFlags.NonPublic | BindingFlags.Static);
             state.SetValue(null, Enum.ToObject(state.FieldType, 0));
         }
